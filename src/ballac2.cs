@@ -1,0 +1,77 @@
+using UnityEngine;
+
+/// <summary>
+/// Hit zone that follows controlador2 and reacts only to the "poder-fuego(Clone)" projectile, by
+/// its exact name.
+/// </summary>
+public class ballac2 : MonoBehaviour
+{
+    public GameObject explotar;
+    public GameObject explotarbase;
+    private GameObject explota;
+    private float Tiempo;
+    /// <summary>
+    /// True while no explosion is live, so at most one explosion exists per zone at a time.
+    /// </summary>
+    private bool explosiondestruida = true;
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // While salta is set, the zone is pinned at height 5 instead of tracking y.
+        if (controlador2.salta)
+        {
+            transform.position = new Vector2(controlador2.x, 5.0f);
+        }
+        else
+        {
+            transform.position = new Vector2(controlador2.x, controlador2.y + 2.0f);
+        }
+        Tiempo = Tiempo + 1.0f * Time.deltaTime;
+        // Tiempo wraps to zero about once a second, so a live explosion lasts up to one second.
+        if (Tiempo >= 1.0f && Tiempo < 2.0f)
+        {
+            if (!explosiondestruida)
+            {
+                Destroy(explota);
+                explosiondestruida = true;
+            }
+            Tiempo = 0.0f;
+        }
+
+    }
+
+    void OnTriggerEnter2D(Collider2D other)
+    {
+        if (other.name == "poder-fuego(Clone)")
+        {
+            {
+                // With salto set and cubrio clear, the projectile survives, but the explosion
+                // below still spawns.
+                if (!controlador2.salto && !controlador2.cubrio )
+                {
+                    controlador2.golpeadopoder = true;
+                    Destroy(other.gameObject);
+                }
+                if (controlador2.cubrio)
+                {
+                    Destroy(other.gameObject);
+                }
+            }
+            if (explosiondestruida)
+            {
+                // A zone at (4, 3) spawns the effect at (4, 5, -3).
+                explota = (GameObject)Instantiate(explotar, new Vector3(transform.position.x, transform.position.y + 2.0f, -3.0f), explotarbase.transform.rotation);
+                explosiondestruida = false;
+            }
+        }
+    }
+
+
+
+}

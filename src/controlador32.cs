@@ -1,0 +1,469 @@
+using UnityEngine;
+/// <summary>
+/// Drives the player fighter each frame: timers, clamping against the enemy, touch buttons, taking
+/// damage, and the win or knocked-out ending. Most flags are static so other scripts can set or
+/// read them without a reference.
+/// </summary>
+public class controlador32 : MonoBehaviour {
+	//botones
+	public GameObject botonenergia;
+	//efectospoderes
+	public GameObject especiales;
+	public GameObject kamejaes;
+	//juego
+	GameObject positionenemy;
+	GameObject poder1;
+	GameObject kamejaki;
+	GameObject especialki;
+	public static bool salta;
+	public static float x;
+	public static float y;
+	private float xg;
+	private float dx;
+	private float Tiempo;
+	private float Tiempo3;
+	public GameObject egolper;
+	public GameObject egolperbase;
+	public GameObject sespada;
+	public GameObject sespada2;
+	GameObject psespada;
+	GameObject psespada2;
+	GameObject egolpe;
+	public GameObject balla;
+	private bool espadaefecto;
+	private int vida=1000;
+	//botones
+	public GameObject botoncubrir;
+	public GameObject botoncaminar;
+	public GameObject botonatras;
+	public GameObject bpatadaabajo;
+	public GameObject botonbloquear;
+	public GameObject botonpuño;
+	public GameObject botonataquee;
+	public GameObject botonpoder;
+	private BoxCollider2D presionoenergia;
+	private BoxCollider2D presionocubrir;
+	private BoxCollider2D presionocaminar;
+	private BoxCollider2D presionosaltar;
+	private BoxCollider2D presionoatras;
+	private BoxCollider2D presionopatadabajo;
+	private BoxCollider2D presionobloquear;
+	private BoxCollider2D presionopuño;
+	private BoxCollider2D presionoataquee;
+	private BoxCollider2D presionopoder;
+	public static bool golpe;
+	public static bool patadaabajo;
+	//animaciones
+	private Animator animacion;
+	private bool cubrir;
+	public static bool salto;
+	public static bool cubrio;
+	public static bool especial;
+	public static bool golpeadopoder;
+	public static bool kameja;
+	public static bool caido;
+	public static bool victoria;
+	public static bool golpesimple;
+	public static int poderes=5;
+	//efectos poderes
+	public GameObject poderk;
+	public GameObject poderbase;
+	private bool golpeefecto;
+	private bool golpedestruido;
+	private float Tiempo1;
+	//kamehameha
+	public static bool kameja1;
+	private bool tocada;
+	//animacion patada
+	private bool animapatada;
+	private float tiempopatada;
+	private bool animacaido;
+	private float tiempocaido;
+	private bool vaespecial;
+	private float tiempoespe;
+	private float tiemposalta;
+	private float tiempopoderes;
+	// Use this for initialization
+	void Start () {
+		//declarando barra de vida
+		vida = 256;
+		// Starts the bar at 256 to match vida; every hit below subtracts the same amount from both
+		// so they stay in step.
+		barravidac.vida3 = 256;
+		barravidac.vida2 = 0;
+		barravidac.vida = 256;
+		barravidac.vidadec = 556;
+		//*********asignacion de los boton
+		presionocubrir=botoncubrir.GetComponent<BoxCollider2D>();
+		presionocaminar = botoncaminar.GetComponent<BoxCollider2D>();
+		presionoatras = botonatras.GetComponent<BoxCollider2D>();
+		presionopatadabajo = bpatadaabajo.GetComponent<BoxCollider2D>();
+		presionobloquear = botonbloquear.GetComponent<BoxCollider2D>();
+		presionopuño = botonpuño.GetComponent<BoxCollider2D>();
+		presionoataquee = botonataquee.GetComponent<BoxCollider2D>();
+		presionopoder = botonpoder.GetComponent<BoxCollider2D>();
+		//controlador
+		presionoenergia = botonenergia.GetComponent<BoxCollider2D>();
+		positionenemy = GameObject.Find("enemy2");
+		animacion = GetComponent<Animator>();
+		animacion.SetBool("nuevo",true);
+	}
+	// Update is called once per frame
+	void Update () {
+		// Y is pinned every frame, so any jump shows only through the animation and never moves
+		// the body.
+		transform.position=new Vector3(transform.position.x,-0.79f,0);
+		tiempopoderes =tiempopoderes+1* Time.deltaTime;
+		// One charge comes back every 4 seconds up to 5, adding 50 to the bar each time; a full
+		// bar of 5 charges spends 250 in 50 steps.
+		if (tiempopoderes>4){
+					tiempopoderes=0;
+					
+					if (poderes<5)
+					{
+						poderes++;
+						barravidac.vida3=barravidac.vida3+50;
+						
+					}
+			}
+		//caer de espadaso
+		tiemposalta =tiemposalta+1* Time.deltaTime;
+		// salta clears after one second whether or not the jump animation has ended, which
+		// rate-limits the jump button to once per second.
+		if (tiemposalta>1)
+		{
+		tiemposalta=0;
+		salta=false;
+		}
+		
+		//animacion especial poder
+				if (vaespecial){
+					tiempoespe =tiempoespe+1* Time.deltaTime;
+					// The falling-star effect is spawned at once, but especial only goes true one
+					// second later, when the stars land.
+					if (tiempoespe>1){
+					especial=true;
+					vaespecial=false;
+					tiempoespe=0;
+					}
+			
+			
+			}
+		//animacion caido y levantado
+			if (animacaido)
+			{
+				tiempocaido =tiempocaido+1* Time.deltaTime;
+				// While animacaido is set, the attack buttons are ignored; it lasts 1.5 seconds
+				// after a knockdown.
+				if (tiempocaido>1.5f){
+					animacaido=false;
+					tiempocaido=0;
+				}
+			
+			}
+
+//animacion patada	
+			if (animapatada)
+			{
+				tiempopatada =tiempopatada+1* Time.deltaTime;
+				// After half a second the punch also sets patadaabajo, which blocks the low kick
+				// until the one-second reset clears it.
+				if (tiempopatada>.5f){
+					patadaabajo=true;
+					tiempopatada=0;
+					animapatada=false;
+					}
+				
+			
+			}
+//trato de destruir el efecto del golpe
+		
+			Tiempo1 =Tiempo1 + 1 * Time.deltaTime;
+			// Every 0.2 s the hit and sword effects are destroyed, every animator bool is cleared,
+			// and input is reopened by clearing tocada. Touch is therefore read at most once per
+			// 0.2 s, and each move's animation flag lasts no longer than that.
+			if (Tiempo1 > .2f){
+				if (!golpedestruido)
+				{
+					Destroy(egolpe);
+					golpedestruido=true;
+					golpeefecto=false;
+				}
+				if (espadaefecto)
+				{
+					Destroy(psespada);
+					espadaefecto=false;
+				}
+				animacion.SetBool("patada",false);
+				animacion.SetBool("evento",false);
+				animacion.SetBool("camina",false);
+				animacion.SetBool("brinca",false);
+				animacion.SetBool("atras",false);
+				animacion.SetBool("patadaabajo",false);
+				animacion.SetBool("cubrir",false);
+				animacion.SetBool("puño",false);
+				animacion.SetBool("especial",false);
+				animacion.SetBool("kameja",false);
+				animacion.SetBool("golpeado",false);
+				animacion.SetBool("noqueado",false);
+				
+				tocada=false;
+				Tiempo1=0;
+			}
+
+		// vida at zero or below ends the fight for this fighter; once it is below, this branch
+		// runs every frame for the rest of the scene.
+		if (vida >0)
+		{
+		
+		if (!victoria)
+		{
+		x=transform.position.x;
+		y=transform.position.y;
+		xg=positionenemy.transform.position.x;
+		dx=xg-x;
+		
+		// Keeps the player at least half a unit left of the enemy by stepping back 0.5 when too
+		// close.
+		if (x > xg-.5f)
+		{
+				
+			transform.position = new Vector3(transform.position.x-.5f,transform.position.y,0);
+		} 
+		// Past x = -6 the player is snapped to -5, a full unit inside, so it does not sit on the
+		// edge.
+		if (x<-6)
+		{
+			transform.position = new Vector3(-5,transform.position.y,0);
+		
+		}
+		
+		//botones de tocar la pantalla
+		
+		tocandopantalla();
+		
+		//--------------recibiendo impacto del poder kamehameha
+		if (golpeadopoder && !cubrio)
+		{
+				animacion.SetBool("golpeado",true);
+				golpeadopoder=false;
+				vida=vida-25;
+				barravidac.vida=barravidac.vida-25;
+				
+		}
+		if (caido && !cubrio)
+		{
+				animacion.SetBool("noqueado",true);
+				animacaido=true;
+				vida=vida-9;
+				barravidac.vida=barravidac.vida-9;
+				caido=false; 
+					if (!golpeefecto){
+						egolpe = Instantiate(egolper,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation) as GameObject;
+						golpeefecto=true;
+						golpedestruido=false;
+					}
+		
+		}
+		if (golpesimple && !cubrio)
+		{
+				animacion.SetBool("golpeado",true);
+				vida=vida-5;
+				barravidac.vida=barravidac.vida-5;
+				caido=false;
+				golpesimple=false;
+					if (!golpeefecto){
+						egolpe = Instantiate(egolper,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation) as GameObject;
+						golpeefecto=true;
+						golpedestruido=false;
+					}
+		
+		}
+		//golpeado
+		//finimpacto poder kamehameha
+	
+		Tiempo =Tiempo + 1 * Time.deltaTime;
+		// Clears the per-move lockouts once a second; golpe, patadaabajo and kameja1 stop repeat
+		// attacks until then.
+		if (Tiempo >= 1){
+			Tiempo=0;
+			golpe=false;
+			patadaabajo=false;
+			cubrir=false;
+			kameja1=false;
+			especial=false;
+		cubrio=false;
+		salto=false;
+		golpesimple=false;
+		
+		}
+	//finpresiona pantalla	
+		}
+		else
+		{
+			animacion.SetBool("patada",false);
+				animacion.SetBool("evento",false);
+				animacion.SetBool("camina",false);
+				animacion.SetBool("brinca",false);
+				animacion.SetBool("atras",false);
+				animacion.SetBool("patadaabajo",false);
+				animacion.SetBool("cubrir",false);
+				animacion.SetBool("puño",false);
+				animacion.SetBool("especial",false);
+				animacion.SetBool("kameja",false);
+				animacion.SetBool("golpeado",false);
+				animacion.SetBool("noqueado",false);
+			animacion.SetBool("win",true);
+		
+		}
+		}
+		else
+		{
+			animacion.SetBool("patada",false);
+			animacion.SetBool("evento",false);
+				animacion.SetBool("camina",false);
+				animacion.SetBool("brinca",false);
+				animacion.SetBool("atras",false);
+				animacion.SetBool("patadaabajo",false);
+				animacion.SetBool("cubrir",false);
+				animacion.SetBool("puño",false);
+				animacion.SetBool("especial",false);
+				animacion.SetBool("kameja",false);
+				animacion.SetBool("golpeado",false);
+				animacion.SetBool("noqueado",false);
+				animacion.SetBool("mareado",true);
+				// Tells the enemy it won; the level change follows after 5 seconds here.
+				enemy32.victoria=true;
+				
+				Tiempo3 =Tiempo3 + 1 * Time.deltaTime;
+		if (Tiempo3 > 5){
+			// Scene index 2 is loaded whether the player won or lost.
+			Application.LoadLevel(2);
+		}
+		}
+	}
+	//fintodoslosbotones
+
+	public void tocandopantalla(){
+		// tocada lets only one read per 0.2 s window; it is cleared in Update.
+		if (!tocada){
+		int fingerscounter= 0;
+		foreach (Touch touch in Input.touches)
+		{
+  			if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
+ 			{
+     			fingerscounter=fingerscounter+1;
+ 			}
+		}
+		// The hit point always comes from Input.mousePosition, which on touch devices Unity maps
+		// to the first touch, so only one button is tested per read even with several fingers
+		// down.
+		if(fingerscounter>0 || Input.GetMouseButtonDown(0)){
+			Vector3 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			Vector2 boton= new Vector2(pos.x,pos.y);
+			bool presionocubrir2=presionocubrir.OverlapPoint(boton);
+			bool presionocaminar2=presionocaminar.OverlapPoint(boton);
+			bool presionoatras2=presionoatras.OverlapPoint(boton);
+			bool presionopatadabajo2=presionopatadabajo.OverlapPoint(boton);
+			bool presionobloquear2=presionobloquear.OverlapPoint(boton);
+			bool presionopuño2=presionopuño.OverlapPoint(boton);
+			bool presionoataquee2=presionoataquee.OverlapPoint(boton);
+			bool presionopoder2=presionopoder.OverlapPoint(boton);
+			//agregue botn de poder
+			bool presionoenergia2=presionoenergia.OverlapPoint(boton);
+			//brinca
+			if (presionoenergia2 && !salta){
+					
+					animacion.SetBool("brinca",true);
+					salta=true;
+					
+				}
+			// espadaefecto makes sure only one sword effect exists at a time; it is destroyed in
+			// the 0.2 s cleanup.
+			if (presionocubrir2){
+				
+					if (!golpe && !animacaido){
+						animacion.SetBool("patada",true);
+						golpe=true;
+					}
+					if (!espadaefecto){
+						psespada = Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation) as GameObject;
+						espadaefecto=true;
+						}
+				
+			}
+			if (presionocaminar2){
+			
+					animacion.SetBool("camina",true);
+				
+			
+			}
+	
+			if (presionoatras2){
+			animacion.SetBool("atras",true);
+			if (x<-6)
+		{
+			transform.position = new Vector3(-6,transform.position.y,0);
+		
+		}
+			
+			}
+			if (presionopatadabajo2 && !animacaido && !patadaabajo){
+					animacion.SetBool("patadaabajo",true);
+					patadaabajo=true;
+					if (!espadaefecto){
+						psespada = Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation) as GameObject;
+						espadaefecto=true;
+						}
+				
+			}
+			if (presionobloquear2){
+					animacion.SetBool("cubrir",true);
+					cubrir=true;
+					cubrio=true;
+			}
+			if (presionopuño2 && !animacaido){
+						if (!golpe){
+						animacion.SetBool("puño",true);
+						animapatada=true;}
+						if (!espadaefecto){
+						psespada = Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation) as GameObject;
+						espadaefecto=true;
+						}
+				
+			}
+	//poder especial
+			if (presionoataquee2 && !animacaido && !golpe){
+				 
+					animacion.SetBool("especial",true);
+					// Stars are spawned 5 units above the enemy's x, so they fall onto it wherever
+					// it stands.
+					especialki = Instantiate(especiales,new Vector3(xg,transform.position.y+5,0),poderbase.transform.rotation) as GameObject;
+					//las estrellas caen
+					vaespecial=true;
+					
+					
+			}	
+	//poder normal
+			if (presionopoder2 && !animacaido && poderes >0){
+					// kameja1 limits the blast to one per second; each shot spends one charge and
+					// 50 from the bar, the reverse of the recharge above.
+					if (!kameja1){
+					animacion.SetBool("kameja",true);
+					kameja1=true;
+					kamejaki = Instantiate(kamejaes,new Vector3(transform.position.x,transform.position.y,0),poderbase.transform.rotation) as GameObject;
+					poder1 = Instantiate(poderk,new Vector3(transform.position.x+2,transform.position.y+2,0),poderbase.transform.rotation) as GameObject;
+					// The fixed sideways push of 500 sends the blast to the right, toward the
+					// enemy.
+					poder1.rigidbody2D.AddForce(new Vector2(500,0));
+					poderes-=1;
+					barravidac.vida3=barravidac.vida3-50;
+					}
+				
+			}	
+			
+		}
+		tocada=true;
+		}
+	}
+}

@@ -1,0 +1,380 @@
+using UnityEngine;
+
+/// <summary>
+/// Player fighter for this stage. Its public static flags are shared by every instance and set by
+/// other scripts (hit flags) or read by them (attack flags), so at most one instance should be
+/// live.
+/// </summary>
+public class controlador50 : MonoBehaviour {
+
+	private GameObject positionenemy;
+	private GameObject poder1;
+	private GameObject kamejaki;
+	private GameObject especialki;
+	private GameObject psespada;
+	private GameObject psespada2;
+	public static float x;
+	public static float y;
+	private float xg;
+	private float dx;
+	private float Tiempo;
+	public GameObject egolper;
+	public GameObject egolperbase;
+	public GameObject sespada;
+	public GameObject sespada2;
+	private GameObject egolpe;
+	public GameObject balla;
+	public GameObject botonenergia;
+	public GameObject especiales;
+	public GameObject kamejaes;
+	public GameObject botoncubrir;
+	public GameObject botoncaminar;
+	public GameObject botonatras;
+	public GameObject bpatadaabajo;
+	public GameObject botonbloquear;
+	public GameObject botonpuño;
+	public GameObject botonataquee;
+	public GameObject botonpoder;
+	public GameObject poderk;
+	public GameObject poderbase;
+	private BoxCollider2D presionoenergia;
+	private BoxCollider2D presionocubrir;
+	private BoxCollider2D presionocaminar;
+	private BoxCollider2D presionosaltar;
+	private BoxCollider2D presionoatras;
+	private BoxCollider2D presionopatadabajo;
+	private BoxCollider2D presionobloquear;
+	private BoxCollider2D presionopuño;
+	private BoxCollider2D presionoataquee;
+	private BoxCollider2D presionopoder;
+	public static bool golpe;
+	public static bool patadaabajo;
+	private Animator animacion;
+	private bool cubrir;
+	public static bool salto;
+	public static bool cubrio;
+	public static bool especial;
+	public static bool golpeadopoder;
+	public static bool kameja;
+	public static bool caido;
+	public static bool victoria;
+	private float Tiempo3;
+	public static bool golpesimple;
+	private bool golpeefecto;
+	private bool golpedestruido;
+	private float Tiempo1;
+	public static bool kameja1;
+	private bool tocada;
+	private bool animapatada;
+	private float tiempopatada;
+	private bool animacaido;
+	private float tiempocaido;
+	private bool vaespecial;
+	private float tiempoespe;
+	public static bool salta;
+	private float tiemposalta;
+	private float tiempopoderes;
+	/// <summary>
+	/// Energy charges, 0 to 5. Each charge is mirrored as 50 units of barravidac.vida3, so 5
+	/// charges match the 256 set in Start only approximately.
+	/// </summary>
+	public static int poderes = 5;
+	private int vida = 1000 ;
+	
+	void Start () {
+		// Health starts at 256, which replaces the 1000 initializer. The bar values are reset here
+		// as well, so a reloaded scene starts full.
+		vida = 256;
+		barravidac.vida3 = 256;
+		barravidac.vida2 = 0;
+		barravidac.vida = 256;
+		barravidac.vidadec = 556;
+		presionocubrir = botoncubrir.GetComponent<BoxCollider2D> ();
+		presionocaminar = botoncaminar.GetComponent<BoxCollider2D> ();
+		presionoatras = botonatras.GetComponent<BoxCollider2D> ();
+		presionopatadabajo=bpatadaabajo.GetComponent<BoxCollider2D>();
+		presionobloquear = botonbloquear.GetComponent<BoxCollider2D> ();
+		presionopuño = botonpuño.GetComponent<BoxCollider2D> ();
+		presionoataquee = botonataquee.GetComponent<BoxCollider2D> ();
+		presionopoder = botonpoder.GetComponent<BoxCollider2D> ();
+		presionoenergia = botonenergia.GetComponent<BoxCollider2D> ();
+		// Start fails if no object named "enemy4" exists, and Update then throws when it reads
+		// positionenemy.
+		positionenemy = GameObject.Find ("enemy4");
+		animacion = GetComponent<Animator> ();
+	    animacion.SetBool ("nuevo", true);
+	}
+
+	void Update () {
+
+		// Pins the fighter to a fixed ground height every frame, so any vertical motion from
+		// physics or animation is cancelled.
+		transform.position = new Vector3 (transform.position.x, -0.79f, 0);
+
+		// Refills one energy charge every 4 seconds, up to 5. The timer keeps running at full
+		// energy, so the next charge can come at any time after a spend.
+		tiempopoderes = tiempopoderes + 1 * Time.deltaTime;
+		if (tiempopoderes > 4) {
+			tiempopoderes = 0;
+			if(poderes<5){
+				poderes++;
+				barravidac.vida3 = barravidac.vida3+50;
+			}
+		}
+
+		tiemposalta = tiemposalta + 1 * Time.deltaTime;
+		if (tiemposalta > 1) {
+			tiemposalta=0;
+			salta=false;
+		}
+	
+		// The special attack only counts as landed 1 second after the button press, which gives
+		// the animation time to play.
+		if (vaespecial) {
+			tiempoespe = tiempoespe + 1 * Time.deltaTime;
+			if(tiempoespe>1){
+				especial=true;
+				vaespecial=false;
+				tiempoespe=0;
+			}
+		}
+
+		if (animacaido) {
+			tiempocaido= tiempocaido + 1 * Time.deltaTime;
+			if(tiempocaido>1.5){
+				animacaido=false;
+				tiempocaido=0;
+			}
+		}
+
+		// Despite the names, a punch raises the patadaabajo flag after 0.5 seconds, so the
+		// opponent handles a punch hit the same way as a low kick.
+		if (animapatada) {
+			tiempopatada = tiempopatada + 1 * Time.deltaTime;
+			if(tiempopatada>0.5){
+				patadaabajo=true;
+				tiempopatada=0;
+				animapatada=false;
+			}
+		}
+
+		// Every 0.2 seconds the hit effect is destroyed, all action animator bools are cleared and
+		// touch input is unlocked. Input is therefore read at most about five times a second.
+		Tiempo1 = Tiempo1 + 1 * Time.deltaTime;
+		if (Tiempo1 > 0.2) {
+			if(!golpedestruido){
+				Destroy(egolpe);
+				golpedestruido=true;
+				golpeefecto=false;
+			}
+			animacion.SetBool ("patada", false);
+			animacion.SetBool ("evento", false);
+			animacion.SetBool ("camina", false);
+			animacion.SetBool ("brinca", false);
+			animacion.SetBool ("atras", false);
+			animacion.SetBool ("patadaabajo", false);
+			animacion.SetBool ("cubrir", false);
+			animacion.SetBool ("puño", false);
+			animacion.SetBool ("especial", false);
+			animacion.SetBool ("kameja", false);
+			animacion.SetBool ("golpeado", false);
+			animacion.SetBool ("noqueado", false);
+			tocada=false;
+			Tiempo1=0;
+		}
+		if (vida > 0) {
+			if(!victoria){
+				x = transform.position.x;
+				y = transform.position.y;
+				xg = positionenemy.transform.position.x;
+				dx = xg - x;
+
+				// Pushes back 0.5 units per frame whenever the fighter is within 0.5 units of the
+				// enemy's x, so the two cannot overlap.
+				if (x > xg - 0.5) {
+					transform.position = new Vector3 (transform.position.x - 0.5f, transform.position.y, 0);
+				}
+				// The left clamp moves the fighter to -5, not -6, which gives a small bounce off
+				// the edge.
+				if (x < -6) {
+					transform.position = new Vector3 (-5f, transform.position.y, 0);
+				}
+
+				tocandopantalla ();
+
+				// Incoming hit flags are set by the enemy script and cleared here. While cubrio is
+				// true (blocking, up to 1 second) they stay set and are applied once the block
+				// ends.
+				if (golpeadopoder && !cubrio) {
+					animacion.SetBool ("golpeado", true);
+					golpeadopoder = false;
+					vida = vida - 40;
+				barravidac.vida = barravidac.vida - 40;
+				}
+
+				// A knockdown costs 10 health but 15 on the bar, so the displayed bar drains
+				// faster than the real health.
+				if (caido && !cubrio) {
+					animacion.SetBool ("noqueado", true);
+					animacaido = true;
+					vida = vida - 10;
+				barravidac.vida = barravidac.vida - 15;
+				caido = false;
+					if(!golpeefecto){
+						egolpe = (GameObject)Instantiate(egolper, new Vector3(transform.position.x+0.5f,transform.position.y+2f,-6), egolperbase.transform.rotation);
+						golpeefecto=true;
+						golpedestruido=false;
+					}
+				}
+
+				// A simple hit costs 7 health and 12 on the bar. Only one hit spark exists at a
+				// time, and golpeefecto gates it until the 0.2 second cleanup.
+				if (golpesimple && !cubrio) {
+					animacion.SetBool ("golpeado", true);
+					vida = vida - 7;
+				barravidac.vida = barravidac.vida - 12;
+				caido = false;
+					golpesimple=false;
+					if(!golpeefecto){
+						egolpe = (GameObject)Instantiate(egolper, new Vector3(transform.position.x+0.5f,transform.position.y+2f,-6), egolperbase.transform.rotation);
+						golpeefecto=true;
+						golpedestruido=false;
+					}
+				}
+
+				// Once a second all attack, block and hit flags are cleared. This ends each
+				// attack's window for the opponent to read, and it drops a golpesimple that
+				// arrived during a block.
+				Tiempo = Tiempo + 1 * Time.deltaTime;
+				if (Tiempo >= 1) {
+					Tiempo = 0;
+					golpe = false;
+					patadaabajo = false;
+					cubrir = false;
+					kameja1 = false;
+					especial = false;
+					cubrio = false;
+					salto=false;
+					golpesimple=false;
+				}
+			} else {
+				animacion.SetBool ("patada", false);
+				animacion.SetBool ("evento", false);
+				animacion.SetBool ("camina", false);
+				animacion.SetBool ("brinca", false);
+				animacion.SetBool ("atras", false);
+				animacion.SetBool ("patadaabajo", false);
+				animacion.SetBool ("cubrir", false);
+				animacion.SetBool ("puño", false);
+				animacion.SetBool ("especial", false);
+				animacion.SetBool ("kameja", false);
+				animacion.SetBool ("golpeado", false);
+				animacion.SetBool ("noqueado", false);
+				animacion.SetBool ("win", true);
+			}
+
+		} else {
+			animacion.SetBool ("patada", false);
+			animacion.SetBool ("evento", false);
+			animacion.SetBool ("camina", false);
+			animacion.SetBool ("brinca", false);
+			animacion.SetBool ("atras", false);
+			animacion.SetBool ("patadaabajo", false);
+			animacion.SetBool ("cubrir", false);
+			animacion.SetBool ("puño", false);
+			animacion.SetBool ("especial", false);
+			animacion.SetBool ("kameja", false);
+			animacion.SetBool ("golpeado", false);
+			animacion.SetBool ("noqueado", false);
+			animacion.SetBool ("mareado", true);
+			enemy50.victoria=true;
+			Tiempo3 = Tiempo3 + 1 * Time.deltaTime;
+			if(Tiempo3>5){
+				// Five seconds after a knockout the game loads scene index 2. vida stays at or
+				// below 0, so this branch keeps running until the load happens.
+				Application.LoadLevel(2);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Checks the on-screen buttons at most once per 0.2 second window. tocada is set even when
+	/// nothing is pressed.
+	/// </summary>
+	public void tocandopantalla(){
+		if (!tocada) {
+			var clics=0;
+			foreach(Touch t in Input.touches){
+				if(t.phase!=TouchPhase.Ended && t.phase!=TouchPhase.Canceled){
+					clics++;
+				}
+			}
+			if(clics>0 || Input.GetMouseButtonDown(0)){
+				
+				// Uses Input.mousePosition even for touches. On mobile that follows the primary
+				// touch, so only one button can be hit per read.
+				Vector3 m1 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+				Vector2 pos = new Vector2 (m1.x, m1.y);
+				bool ataque = presionocubrir.OverlapPoint(pos);
+				bool patadslabial = presionocaminar.OverlapPoint(pos);
+				bool atras = presionoatras.OverlapPoint(pos);
+				bool presiopatabajo = presionopatadabajo.OverlapPoint (pos);
+				bool presiobloque = presionobloquear.OverlapPoint (pos);
+				bool presiopuño = presionopuño.OverlapPoint (pos);
+				bool presioatakfuerte = presionoataquee.OverlapPoint (pos);
+				bool presiopoder = presionopoder.OverlapPoint (pos);
+				bool presioenerg = presionoenergia.OverlapPoint (pos);
+
+				if (presioenerg && !salta) {
+					animacion.SetBool ("brinca", true);
+					salta=true;
+				}
+
+				if (ataque && !golpe && !animacaido) {
+					animacion.SetBool ("patada", true);
+					golpe = true;
+				}
+				if (patadslabial) {
+					animacion.SetBool ("camina", true);
+				}
+				if (atras) {
+					animacion.SetBool ("atras", true);
+					if (x < -6f) {
+						transform.position = new Vector3 (-6f, transform.position.y, 0); 
+					}
+				}
+				if (presiopatabajo && !animacaido && !patadaabajo) {
+					animacion.SetBool ("patadaabajo", true);
+					patadaabajo =true;
+				}
+				if (presiobloque) {
+					animacion.SetBool ("cubrir", true);
+					cubrir=true;
+					cubrio=true;
+				}
+				if (presiopuño && !animacaido && !golpe) {
+					animacion.SetBool ("puño", true);
+					animapatada=true;
+				}
+				if (presioatakfuerte && !animacaido && !golpe) {
+					animacion.SetBool ("especial", true);
+					especialki = (GameObject)Instantiate(especiales, new Vector3(xg,transform.position.y,0), poderbase.transform.rotation);
+					vaespecial=true;
+				}
+				// The power shot needs a charge and no shot in the last cleanup window. It spends
+				// one charge and 50 bar units, and the projectile is pushed with 200 units of
+				// force.
+				if (presiopoder && !animacaido && poderes>0 && !kameja1) {
+					animacion.SetBool ("kameja", true);
+					kameja1=true;
+					kamejaki = (GameObject)Instantiate(kamejaes, new Vector3(transform.position.x,transform.position.y,0), poderbase.transform.rotation);
+					poder1 = (GameObject)Instantiate(poderk, new Vector3(transform.position.x-2f,transform.position.y+2f,0), poderbase.transform.rotation);
+					poder1.GetComponent<Rigidbody2D>().AddForce(new Vector2(200f,0f));
+					poderes--;
+					barravidac.vida3 = barravidac.vida3-50;
+				}
+			}
+			tocada = true;
+		}
+	}
+}

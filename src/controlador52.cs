@@ -1,0 +1,399 @@
+using UnityEngine;
+using UnityEngine.UI;
+ 
+/// <summary>
+/// Player fighter driven by on-screen buttons; other scripts raise its public static hit flags and
+/// it resolves them each frame while alive and not victorious.
+/// </summary>
+public class controlador52 : MonoBehaviour {
+private GameObject positionenemy;
+/// <summary>
+/// Energy charges, capped at 5; each costs or refunds 50 on barravidac.vida3, so the bar reads 250
+/// when full.
+/// </summary>
+public static int poderes=5;
+private GameObject poder1;
+private GameObject kamejaki;
+private GameObject especialki;
+private GameObject psespada;
+private GameObject psespada2;
+private int vida=1000;
+public static float x;
+public static float y;
+    private float xg;
+    private float dx;
+    private float Tiempo;
+    public GameObject egolper;
+    public GameObject egolperbase;
+    public GameObject sespada;
+    public GameObject sespada2;
+    private GameObject egolpe;
+    public GameObject balla;
+    public GameObject botonenergia;
+    public GameObject especiales;
+    public GameObject kamejaes;
+    public GameObject botoncubrir;
+    public GameObject botoncaminar;
+    public GameObject botonatras;
+    public GameObject bpatadaabajo;
+    public GameObject botonbloquear;
+    public GameObject botonpuño;
+    public GameObject botonataquee;
+    public GameObject botonpoder;
+     public GameObject poderk;
+    public GameObject poderbase;
+    private BoxCollider2D presionoenergia;
+    private BoxCollider2D presionocubrir;
+    private BoxCollider2D presionocaminar;
+    private BoxCollider2D presionosaltar;
+    private BoxCollider2D presionoatras;
+    private BoxCollider2D presionopatadabajo;
+    private BoxCollider2D presionobloquear;
+    private BoxCollider2D presionopuño;
+    private BoxCollider2D presionoataquee;
+    private BoxCollider2D presionopoder;
+    public static bool golpe;
+    public static bool patadaabajo;
+    private  Animator animacion;
+    private bool cubrir;
+    public static bool salto;
+    public static bool cubrio;
+    public static bool especial;
+    public static bool golpeadopoder;
+    public static bool kameja;
+    public static bool caido;
+    public static bool victoria;
+    private float Tiempo3;
+public static bool golpesimple;
+ private bool golpeefecto;
+private bool golpedestruido;
+private float Tiempo1;
+public static bool kameja1;
+    private bool tocada;
+    private bool animapatada;
+private float tiempopatada;
+ private bool animacaido;
+private float tiempocaido;
+ private bool vaespecial;
+private float tiempoespe;
+  public static bool salta;
+ private float tiemposalta;
+  private float tiempopoderes;
+    void Start () {
+        // The 1000 initializer is overwritten here, so every fight starts at 256 health, matching
+        // barravidac.vida.
+        vida = 256;
+        barravidac.vida3 = 256;
+        barravidac.vida2 =0;
+        barravidac.vida = 256;
+        barravidac.vidadec = 556;
+            	 // Each button needs a BoxCollider2D; a missing one fails here rather than on the
+            	 // first touch.
+            	 presionocubrir = botoncubrir.GetComponent<BoxCollider2D>();
+                 presionocaminar = botoncaminar.GetComponent<BoxCollider2D>();
+                 presionoatras = botonatras.GetComponent<BoxCollider2D>();
+		 presionopatadabajo = bpatadaabajo.GetComponent<BoxCollider2D>();
+                 presionobloquear = botonbloquear.GetComponent<BoxCollider2D>();
+	        	 presionopuño = botonpuño.GetComponent<BoxCollider2D>();
+                 presionoataquee = botonataquee.GetComponent<BoxCollider2D>();
+	        	 presionopoder = botonpoder.GetComponent<BoxCollider2D>();
+                 presionoenergia = botonenergia.GetComponent<BoxCollider2D>();
+        // The enemy must be named "enemy4" in the scene, otherwise positionenemy stays null and
+        // the first Update throws.
+        positionenemy = GameObject.Find("enemy4");
+        animacion = GetComponent<Animator>();
+        animacion.SetBool("nuevo",true);
+    }
+    void Update () {
+        // FIJA EL PERSONAJE A UNA SOLA POSICIÓN EN Y 
+        transform.position = new Vector3(transform.position.x, -0.79f, 0);
+        //ESTO ES PARA METERLE PODER POCO A POCO
+        tiempopoderes = tiempopoderes + 1 * Time.deltaTime;
+        // One charge comes back every 4 seconds, and only while below 5; from 0 a full refill
+        // takes 20 seconds.
+        if (tiempopoderes > 4) {
+            tiempopoderes = 0;
+            if (poderes<5) {
+                poderes++;barravidac.vida3 = barravidac.vida3 + 50;
+            }
+        }
+        // esto es para que salte y su sprite regrese a 1oo%
+        tiemposalta = tiemposalta + 1 * Time.deltaTime;
+        // This timer runs whether or not a jump is active, so the jump lockout lasts up to 1
+        // second from any point in the cycle, not a full second from the press.
+        if (tiemposalta > 1) {
+            tiemposalta = 0;
+            salta = false;
+        }
+        //ESPERA UN POCO PARA HACER EL GOLPE ESPECIAL
+        if (vaespecial) {
+            tiempoespe = tiempoespe + 1 * Time.deltaTime;
+            if (tiempoespe>1) {
+                especial = true;
+                vaespecial = false;
+                tiempoespe = 0;
+            }
+        }
+        // ESTO ES PARA QUE ESPERE 1.5 SEGUNDOS A PARARSE DEL SUELO CUANDO LO DERRIBEN
+        if (animacaido) {
+            tiempocaido = tiempocaido + 1 * Time.deltaTime;
+            if (tiempocaido>1.5f) {
+                animacaido = false;
+                tiempocaido = 0;
+            }
+        }
+        //   PARA HACER LA ANIMACION  DE  PATADABAJO , PARA QUE SEA VISIBLE Y LUEGO SI INICIE LA PATADA ABAJO
+        if (animapatada) {
+            tiempopatada = tiempopatada + 1 * Time.deltaTime;
+            if (tiempopatada > 0.5f) {
+                patadaabajo = true;
+                tiempopatada = 0;
+                animapatada = false;
+            }
+        }
+        //ESTO ES PARA HACER RETORNAR A 0 EL AVATAR,  DESPUES DE SELECIONARLO
+        Tiempo1 = Tiempo1 + 1 * Time.deltaTime;
+        // Every 0.2 seconds all action booleans are cleared and touch input is re-enabled, so a
+        // held button repeats its action at about 5 times per second.
+        if (Tiempo1 > 0.2f) {
+            if (!golpedestruido) {
+
+                // golpedestruido keeps Destroy to one call per spawned hit effect; golpeefecto
+                // then allows the next one.
+                Destroy(egolpe);golpedestruido = true; golpeefecto = false;
+            }
+            animacion.SetBool("patada", false);
+            animacion.SetBool("evento", false);
+            animacion.SetBool("camina", false);
+            animacion.SetBool("brinca", false);
+            animacion.SetBool("atras", false);
+            animacion.SetBool("patadaabajo", false);
+            animacion.SetBool("cubrir", false);
+            animacion.SetBool("puño", false);
+            animacion.SetBool("especial", false);
+            animacion.SetBool("kameja", false);
+            animacion.SetBool("golpeado", false);
+            animacion.SetBool("noqueado", false);
+            tocada = false;
+            Tiempo1 = 0;
+        }
+        // SI GANO EL AVATAR  GANA Y EL ENEMIGO PIERDE
+        if (vida > 0)
+        {
+            if (!victoria)
+            {
+                x = transform.position.x;
+                y = transform.position.y;
+                xg = positionenemy.transform.position.x;
+                dx = xg - x;
+                // Keeps the fighter at least 0.5 to the left of the enemy by pushing it back 0.5
+                // whenever it gets closer.
+                if (x > xg - 0.5f)
+                {
+                    transform.position = new Vector3(transform.position.x - 0.5f, transform.position.y, 0);
+                }
+                // Left edge: past -6 the fighter snaps to -5.
+                if (x < -6)
+                {
+                    transform.position = new Vector3(-5, transform.position.y, 0);
+                }
+                // LE PREGUNTA AL USUARIO SI EL QUIERE HACER ALGUN MOVIMIENTO
+                tocandopantalla();
+                //  determina el efecto de distintos golpes en el avatar , dependiendo de la fuerza de los ataques
+                if (golpeadopoder & !cubrio)
+                {
+                    animacion.SetBool("golpeado", true); golpeadopoder = false;
+                    vida = vida - 40;barravidac.vida = barravidac.vida - 40;
+                }
+                if (caido & !cubrio)
+                {
+                    animacion.SetBool("noqueado", true); animacaido = true;
+                    vida = vida - 12;barravidac.vida = barravidac.vida - 12;
+                    caido = false;
+                    // Only one hit effect exists at a time; further hits before the 0.2-second
+                    // cleanup reuse it.
+                    if (golpeefecto == false)
+                    {
+                        egolpe = Instantiate(egolper, new Vector3(transform.position.x + 0.5f, transform.position.y + 2, -6), egolperbase.transform.rotation) as GameObject;
+                        golpeefecto = true;
+                        golpedestruido = false;
+                    }
+                }
+                if (golpesimple & !cubrio)
+                {
+                    animacion.SetBool("golpeado", true); vida = vida - 9;barravidac.vida = barravidac.vida - 9;caido = false;
+                    golpesimple = false;
+                    if (golpeefecto == false)
+                    {
+                        egolpe = Instantiate(egolper, new Vector3(transform.position.x + 0.5f, transform.position.y + 2, -6), egolperbase.transform.rotation) as GameObject;
+                        golpeefecto = true;
+                        golpedestruido = false;
+                    }
+                }
+                // 1 SEGUNDO PRMACEN LOS COLPES QUE TENGA EL AVATAR GUARDADOS 
+                Tiempo = Tiempo + 1 * Time.deltaTime;
+                // Action flags other scripts read last 1 second, so a block or attack counts for
+                // at most that long after the press.
+                if (Tiempo >= 1)
+                {
+                    Tiempo = 0;
+                    golpe = false; patadaabajo = false; cubrir = false; kameja1 = false; especial = false; cubrio = false; salto = false; golpesimple = false;
+                }
+            }
+            else
+            {
+                animacion.SetBool("patada", false);
+                animacion.SetBool("evento", false);
+                animacion.SetBool("camina", false);
+                animacion.SetBool("brinca", false);
+                animacion.SetBool("atras", false);
+                animacion.SetBool("patadaabajo", false);
+                animacion.SetBool("cubrir", false);
+                animacion.SetBool("puño", false);
+                animacion.SetBool("especial", false);
+                animacion.SetBool("kameja", false);
+                animacion.SetBool("golpeado", false);
+                animacion.SetBool("noqueado", false);
+                animacion.SetBool("win", true);
+            }
+
+        }
+        //DE LO CONTRARIO EL AVATAR PIERDE
+        else
+        {
+            animacion.SetBool("patada", false);
+            animacion.SetBool("evento", false);
+            animacion.SetBool("camina", false);
+            animacion.SetBool("brinca", false);
+            animacion.SetBool("atras", false);
+            animacion.SetBool("patadaabajo", false);
+            animacion.SetBool("cubrir", false);
+            animacion.SetBool("puño", false);
+            animacion.SetBool("especial", false);
+            animacion.SetBool("kameja", false);
+            animacion.SetBool("golpeado", false);
+            animacion.SetBool("noqueado", false);
+            animacion.SetBool("mareado", true);
+            // Tells enemy52 it won; Update keeps setting this every frame while knocked out.
+            enemy52.victoria = true;
+            Tiempo3 = Tiempo3 + 1 * Time.deltaTime;
+            //SI EL AVATAR DURA 5 SEGUNDOS MAREADO EL JUEGO ACABA
+            if (Tiempo3 > 5)
+            {
+                // After 5 seconds knocked out, scene index 2 in the build settings is loaded.
+                Application.LoadLevel(2);
+            }
+        }
+    }
+
+    // /*      FUNCIONES    */
+       
+    //  LE PREGUNTA A LOS BOTONES SI ALGUNO ES PRESIONADO
+        public void tocandopantalla(){
+        // tocada limits input to one read per 0.2-second window.
+        if (!tocada)
+        {
+            int cont = 0;
+            foreach (Touch t in Input.touches)
+            {
+                // Cuenta los dedos sobre la pantalla que no han terminado ni se han cancelado
+                if (t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled)
+                {
+                    cont++;
+                }
+            }
+            // Touches still in progress or a fresh mouse press trigger a read, but the position
+            // always comes from Input.mousePosition, which on touch devices follows the primary
+            // touch.
+            if (cont > 0 | (Input.GetMouseButtonDown(0)))
+            {
+
+                // Coge el primer pulse
+                Vector3 touchWorldPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+                Vector2 touchPosition = new Vector2(touchWorldPos.x, touchWorldPos.y);
+
+                bool esbotoncubrir = presionocubrir.OverlapPoint(touchPosition);
+                bool esbotoncaminar = presionocaminar.OverlapPoint(touchPosition);
+                bool esbotonatras = presionoatras.OverlapPoint(touchPosition);
+                bool esbotonpatadabajo = presionopatadabajo.OverlapPoint(touchPosition);
+                bool esbotonbloquear = presionobloquear.OverlapPoint(touchPosition);
+                bool esbotonpuño = presionopuño.OverlapPoint(touchPosition);
+                bool esbotonataquee = presionoataquee.OverlapPoint(touchPosition);
+                bool esbotonpoder = presionopoder.OverlapPoint(touchPosition);
+                bool esbotonenergia = presionoenergia.OverlapPoint(touchPosition);
+                // Every button under the point is handled, so overlapping colliders fire more than
+                // one action from one press.
+                if (esbotonenergia & !salta)
+                {
+
+                    animacion.SetBool("brinca", true);salta = true;
+                  
+
+                }
+                if (esbotoncubrir & !golpe & !animacaido)
+                {
+                    animacion.SetBool("patada", true);
+                    golpe = true;
+
+                }
+                if (esbotoncaminar)
+                {
+                    animacion.SetBool("camina", true);
+
+                }
+                if (esbotonatras)
+                {
+                    animacion.SetBool("atras", true);
+                    if (x < -6)
+                    {
+                        transform.position = new Vector3(-6, transform.position.y, 0);
+                    }
+                }
+                if (esbotonpatadabajo & !animacaido & !patadaabajo)
+                {
+
+                    animacion.SetBool("patadaabajo", true);
+                    patadaabajo = true;
+                }
+                if (esbotonbloquear)
+                {
+                    animacion.SetBool("cubrir", true);
+                    cubrir = true;
+                    cubrio = true;
+                }
+                if (esbotonpuño & !animacaido & !golpe)
+                {
+
+                    animacion.SetBool("puño", true); animapatada = true;
+                }
+                if (esbotonataquee & !animacaido & !golpe)
+                {
+
+                    animacion.SetBool("especial", true);
+                    especialki = Instantiate(especiales, new Vector3(xg, transform.position.y + 5, 0), poderbase.transform.rotation) as GameObject;
+                    vaespecial = true;
+
+                }
+                // A power throw needs a charge and is blocked until kameja1 clears on the 1-second
+                // reset, so holding the button fires at most once per second.
+                if (esbotonpoder & !animacaido & poderes > 0 & !kameja1)
+                {
+
+                    animacion.SetBool("kameja", true);
+                    kameja1 = true;
+                       kamejaki = Instantiate(kamejaes, new Vector3(transform.position.x, transform.position.y, 0), poderbase.transform.rotation) as GameObject;
+                    poder1 = Instantiate(poderk, new Vector3(transform.position.x - 2f , transform.position.y + 2, 0), poderbase.transform.rotation) as GameObject;
+                         // The projectile needs a Rigidbody2D; force 200 pushes it right from 2
+                         // units left of the fighter.
+                         poder1.GetComponent<Rigidbody2D>().AddForce(new Vector2(200, 0));
+                    poderes--;barravidac.vida3 = barravidac.vida3 - 50;
+                }
+
+            }
+            tocada = true;
+        }
+	}
+
+
+
+}
