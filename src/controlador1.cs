@@ -379,6 +379,7 @@ public class controlador1 : MonoBehaviour {
 								{
 						animacion.SetBool("kameja",true);
 						kameja1=true;
+						kameja=true;
 						kamejaki=(GameObject)Instantiate(kamejaes,new Vector3(transform.position.x,transform.position.y,0),poderbase.transform.rotation);
 						poder1=(GameObject)Instantiate(poderk,new Vector3(transform.position.x+2,transform.position.y+3,0),poderbase.transform.rotation);
 						poder1.rigidbody2D.AddForce(new Vector2 (500,0));

@@ -190,6 +190,7 @@ public class controlador22 : MonoBehaviour {
 			}
 			if (espadaefecto) {
 				Destroy (psespada);
+				espadaefecto = false;
 			}
 
 			animacion.SetBool ("patada", false);
@@ -454,6 +455,7 @@ public class controlador22 : MonoBehaviour {
 				{
 					animacion.SetBool ("kameja", true);
 					kameja1 = true;
+					kameja = true;
 					kamejaki = Instantiate (kamejaes, new Vector3 (transform.position.x, transform.position.y, 0), poderbase.transform.rotation) as GameObject;
 					poder1 = Instantiate (poderk, new Vector3 (transform.position.x + 2, transform.position.y + 2, 0), poderbase.transform.rotation) as GameObject;
 					poder1.rigidbody2D.AddForce (new Vector2 (500, 0));

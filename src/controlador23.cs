@@ -414,12 +414,13 @@ public class controlador23 : MonoBehaviour {
 					especialki = Instantiate (especiales, new Vector3 (this.xg , this.transform.position.y + 5f , 0) , poderbase.transform.rotation) as GameObject;
 					this.vaespecial = true;
 				}
-				// Unlike the charge regen cap, this check does not require poderes above 0, so the
-				// count and the power bar can go below zero.
-				if (presionopoder && !animacaido  && !kameja1)
+				// Like the charge regen cap, this check requires poderes above 0, so the count and
+				// the power bar cannot go below zero.
+				if (presionopoder && !animacaido && poderes > 0 && !kameja1)
 				{
 					animacion.SetBool ("kameja", true);
 					kameja1 = true;
+					kameja = true;
 					kamejaki = Instantiate (kamejaes, new Vector3 (transform.position.x, transform.position.y, 0), poderbase.transform.rotation) as GameObject;
 					poder1 = Instantiate (poderk, new Vector3 (transform.position.x + 2, transform.position.y + 2, 0), poderbase.transform.rotation) as GameObject;
 					poder1.rigidbody2D.AddForce (new Vector2 (500, 0));

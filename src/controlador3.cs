@@ -227,9 +227,7 @@ public class controlador3 : MonoBehaviour {
 			if(golpesimple && (!cubrio)){
              animacion.SetBool("golpeado", true);
 				vida=vida-5;
-				// The bar loses 7 here while health loses 5, so the two drift apart with each
-				// simple hit.
-				barravidac.vida-=7;
+				barravidac.vida-=5;
 				caido=false;
 				golpesimple=false;
 				if(!golpeefecto){
@@ -385,6 +383,7 @@ Application.LoadLevel(2);
 	if(energia && !animacaido && poderes>0 && !kameja1){
 			animacion.SetBool("kameja",true);
 			kameja1=true;
+			kameja=true;
 			kamejaki= ((Instantiate(kamejaes, new Vector3(transform.position.x,transform.position.y,0), poderbase.transform.rotation)) as GameObject);
 				poder1=((Instantiate(poderk, new Vector3(transform.position.x+2,transform.position.y+2,0), poderbase.transform.rotation)) as GameObject);
 			// Pushes the blast rightward with a single impulse, toward the enemy kept to the

@@ -77,9 +77,11 @@ public class controlador31 : MonoBehaviour {
 	float tiemposalta;
 	float tiempopoderes;
 	void Start () {
-        // Only local health is reset; the bar statics are left as they were, unlike the other
-        // variant.
         vida = 256;
+        barravidac.vida3 = 256;
+        barravidac.vida2 = 0;
+        barravidac.vida = 256;
+        barravidac.vidadec = 556;
 		presionocubrir = botoncubrir.GetComponent<BoxCollider2D>();
 		presionocaminar = botoncaminar.GetComponent<BoxCollider2D>();
 		presionoatras = botonatras.GetComponent<BoxCollider2D>();
@@ -341,6 +343,7 @@ Application.LoadLevel(2);
 	if(energia && !animacaido && poderes>0 && !kameja1){
 			animacion.SetBool("kameja",true);
 			kameja1=true;
+			kameja=true;
 			kamejaki= ((Instantiate(kamejaes, new Vector3(transform.position.x,transform.position.y,0), poderbase.transform.rotation)) as GameObject);
 				poder1=((Instantiate(poderk, new Vector3(transform.position.x+2,transform.position.y+3,0), poderbase.transform.rotation)) as GameObject);
 			poder1.rigidbody2D.AddForce(new Vector2(500,0));

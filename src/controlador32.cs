@@ -451,6 +451,7 @@ public class controlador32 : MonoBehaviour {
 					if (!kameja1){
 					animacion.SetBool("kameja",true);
 					kameja1=true;
+					kameja=true;
 					kamejaki = Instantiate(kamejaes,new Vector3(transform.position.x,transform.position.y,0),poderbase.transform.rotation) as GameObject;
 					poder1 = Instantiate(poderk,new Vector3(transform.position.x+2,transform.position.y+2,0),poderbase.transform.rotation) as GameObject;
 					// The fixed sideways push of 500 sends the blast to the right, toward the

@@ -429,6 +429,7 @@ public class controlador33 : MonoBehaviour {
 					if (!kameja1){
 					animacion.SetBool("kameja",true);
 					kameja1=true;
+					kameja=true;
 					kamejaki = Instantiate(kamejaes,new Vector3(transform.position.x,transform.position.y,0),poderbase.transform.rotation) as GameObject;
 					poder1 = Instantiate(poderk,new Vector3(transform.position.x+2,transform.position.y+2,0),poderbase.transform.rotation) as GameObject;
 					poder1.rigidbody2D.AddForce(new Vector2(500,0));

@@ -212,13 +212,13 @@ public class controlador50 : MonoBehaviour {
 				barravidac.vida = barravidac.vida - 40;
 				}
 
-				// A knockdown costs 10 health but 15 on the bar, so the displayed bar drains
-				// faster than the real health.
+				// A knockdown costs 10 health and 10 on the bar, so the displayed bar keeps step
+				// with the real health.
 				if (caido && !cubrio) {
 					animacion.SetBool ("noqueado", true);
 					animacaido = true;
 					vida = vida - 10;
-				barravidac.vida = barravidac.vida - 15;
+				barravidac.vida = barravidac.vida - 10;
 				caido = false;
 					if(!golpeefecto){
 						egolpe = (GameObject)Instantiate(egolper, new Vector3(transform.position.x+0.5f,transform.position.y+2f,-6), egolperbase.transform.rotation);
@@ -227,12 +227,12 @@ public class controlador50 : MonoBehaviour {
 					}
 				}
 
-				// A simple hit costs 7 health and 12 on the bar. Only one hit spark exists at a
+				// A simple hit costs 7 health and 7 on the bar. Only one hit spark exists at a
 				// time, and golpeefecto gates it until the 0.2 second cleanup.
 				if (golpesimple && !cubrio) {
 					animacion.SetBool ("golpeado", true);
 					vida = vida - 7;
-				barravidac.vida = barravidac.vida - 12;
+				barravidac.vida = barravidac.vida - 7;
 				caido = false;
 					golpesimple=false;
 					if(!golpeefecto){
@@ -367,6 +367,7 @@ public class controlador50 : MonoBehaviour {
 				if (presiopoder && !animacaido && poderes>0 && !kameja1) {
 					animacion.SetBool ("kameja", true);
 					kameja1=true;
+					kameja=true;
 					kamejaki = (GameObject)Instantiate(kamejaes, new Vector3(transform.position.x,transform.position.y,0), poderbase.transform.rotation);
 					poder1 = (GameObject)Instantiate(poderk, new Vector3(transform.position.x-2f,transform.position.y+2f,0), poderbase.transform.rotation);
 					poder1.GetComponent<Rigidbody2D>().AddForce(new Vector2(200f,0f));

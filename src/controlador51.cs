@@ -201,13 +201,13 @@ public class controlador51 : MonoBehaviour {
 					barravidac.vida = barravidac.vida - 40;
 				}
 				
-				// A knockdown costs 7 health and 17 on the bar, so the bar drains faster than the
-				// real health.
+				// A knockdown costs 7 health and 7 on the bar, so the bar keeps step with the real
+				// health.
 				if (caido && !cubrio) {
 					animacion.SetBool ("noqueado", true);
 					animacaido = true;
 					vida = vida - 7;
-					barravidac.vida = barravidac.vida - 17;
+					barravidac.vida = barravidac.vida - 7;
 					caido = false;
 					if(!golpeefecto){
 						egolpe = (GameObject)Instantiate(egolper, new Vector3(transform.position.x+0.5f,transform.position.y+2f,-6), egolperbase.transform.rotation);
@@ -216,11 +216,11 @@ public class controlador51 : MonoBehaviour {
 					}
 				}
 				
-				// A simple hit costs 3 health and 9 on the bar.
+				// A simple hit costs 3 health and 3 on the bar.
 				if (golpesimple && !cubrio) {
 					animacion.SetBool ("golpeado", true);
 					vida = vida - 3;
-					barravidac.vida = barravidac.vida - 9;
+					barravidac.vida = barravidac.vida - 3;
 					caido = false;
 					golpesimple=false;
 					if(!golpeefecto){
@@ -350,6 +350,7 @@ public class controlador51 : MonoBehaviour {
 				if (presiopoder && !animacaido && poderes>0 && !kameja1) {
 					animacion.SetBool ("kameja", true);
 					kameja1=true;
+					kameja=true;
 					kamejaki = (GameObject)Instantiate(kamejaes, new Vector3(transform.position.x,transform.position.y,0), poderbase.transform.rotation);
 					poder1 = (GameObject)Instantiate(poderk, new Vector3(transform.position.x-2f,transform.position.y+2f,0), poderbase.transform.rotation);
 					poder1.GetComponent<Rigidbody2D>().AddForce(new Vector2(500f,0f));

@@ -381,6 +381,7 @@ private float tiempoespe;
 
                     animacion.SetBool("kameja", true);
                     kameja1 = true;
+                    kameja = true;
                        kamejaki = Instantiate(kamejaes, new Vector3(transform.position.x, transform.position.y, 0), poderbase.transform.rotation) as GameObject;
                     poder1 = Instantiate(poderk, new Vector3(transform.position.x - 2f , transform.position.y + 2, 0), poderbase.transform.rotation) as GameObject;
                          // The projectile needs a Rigidbody2D; force 200 pushes it right from 2

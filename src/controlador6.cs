@@ -76,9 +76,12 @@ private float tiempoespe;
  private float tiemposalta;
   private float tiempopoderes;
     void Start () {
-        // The 1000 initializer is overwritten here, so every fight starts at 256 health; unlike
-        // the other level, barravidac values are not reset here.
+        // The 1000 initializer is overwritten here, so every fight starts at 256 health.
         vida = 256;
+        barravidac.vida3 = 256;
+        barravidac.vida2 =0;
+        barravidac.vida = 256;
+        barravidac.vidadec = 556;
         	 presionocubrir = botoncubrir.GetComponent<BoxCollider2D>();
                  presionocaminar = botoncaminar.GetComponent<BoxCollider2D>();
                  presionoatras = botonatras.GetComponent<BoxCollider2D>();
@@ -364,6 +367,7 @@ private float tiempoespe;
 
                     animacion.SetBool("kameja", true);
                     kameja1 = true;
+                    kameja = true;
                     kamejaki = Instantiate(kamejaes, new Vector3(transform.position.x, transform.position.y, 0), poderbase.transform.rotation) as GameObject;
                     poder1 = Instantiate(poderk, new Vector3(transform.position.x + 2, transform.position.y + 3, 0), poderbase.transform.rotation) as GameObject;
                     // Launched 2 right and 3 up from the fighter with force 500, stronger than in

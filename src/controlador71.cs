@@ -462,6 +462,7 @@ public class controlador71 : MonoBehaviour {
 					
 					animacion.SetBool("kameja",true);
 					kameja1=true;
+					kameja=true;
 					kamejaki = (GameObject) Instantiate (kamejaes,new Vector3(this.transform.position.x,this.transform.position.y,
 					                                                          0),poderbase.transform.rotation);
 

@@ -455,6 +455,7 @@ public class controlador72 : MonoBehaviour {
 					
 					animacion.SetBool("kameja",true);
 					kameja1=true;
+					kameja=true;
 					kamejaki = (GameObject) Instantiate (kamejaes,new Vector3(this.transform.position.x,this.transform.position.y,
 					                                                          0),poderbase.transform.rotation);
 					

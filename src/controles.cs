@@ -290,6 +290,7 @@ public class controles : MonoBehaviour {
                     {
                         animacion.SetBool("kameja", true);
                         kameja1 = true;
+                        kameja = true;
                         // The shot spawns two units ahead and up and is pushed right with a force
                         // of 500; kameja1 blocks another until a barrier or the reset clears it.
                         poder1 = (GameObject)Instantiate(poderk, new Vector3(transform.position.x + 2, transform.position.y + 2, 0), poderbase.transform.rotation);
