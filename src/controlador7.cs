@@ -1,0 +1,134 @@
+using UnityEngine;
+
+/// <summary>
+/// controles cut to jump, block and shot, facing enemy7; the flags are static so other scripts
+/// can set them directly.
+/// </summary>
+public class controlador7 : MonoBehaviour {
+		private GameObject positionenemy;
+		private GameObject poder1;
+		public static float x=0;
+		public static float y;
+		float xg;
+		float Tiempo;
+		public GameObject botonsaltar,botonbloquear,botonpoder;
+		public GameObject poderk,poderbase;
+		private BoxCollider2D presionosaltar,presionobloquear,presionopoder;
+		Animator animacion;
+		public static bool salto=false;
+		public static bool cubrio=false;
+		public static bool golpeadopoder=false;
+		public static bool kameja=false;
+		public static bool victoria=false;
+		float Tiempo3;
+		private int vida = 1000;
+		public static bool kameja1=false;
+		void Start () 
+		{
+			vida = 1000;
+			presionosaltar= botonsaltar.GetComponent<BoxCollider2D>();
+			presionobloquear= botonbloquear.GetComponent<BoxCollider2D>();
+			presionopoder= botonpoder.GetComponent<BoxCollider2D>();
+			positionenemy=GameObject.Find ("enemy7");
+			animacion= GetComponent<Animator>();
+			animacion.SetBool("nuevo",true);
+		}
+		
+		void Update () 
+		{
+			if(vida>0)
+			{
+				if(victoria!=true)
+				{
+				x=transform.position.x;
+				y=transform.position.y;
+				xg =positionenemy.transform.position.x;
+				if(x>(xg-0.5f))
+				{
+					transform.position = new Vector3(transform.position.x-.5f, transform.position.y,0);
+				}
+				tocandopantalla();
+				if(golpeadopoder==true && cubrio==false)
+				{
+					animacion.SetBool("golpeado2",true);
+					golpeadopoder=false;
+					vida=vida-3;
+					vidacontroles.cadena=vida;
+				}
+				Tiempo=Tiempo+1*Time.deltaTime;
+				if(Tiempo>=1 && Tiempo<2)
+				{
+					animacion.SetBool("brinca",false);
+					animacion.SetBool("cubrir",false);
+					animacion.SetBool("kameja",false);
+					animacion.SetBool("golpeado2",false);
+					Tiempo=0;
+					kameja1=false;
+					cubrio=false;
+					salto=false;
+				}
+
+				}else
+				{
+					animacion.SetBool("brinca",false);
+					animacion.SetBool("cubrir",false);
+					animacion.SetBool("kameja",false);
+					animacion.SetBool("golpeado2",false);
+					animacion.SetBool("win",true);
+				}
+			}else
+			{
+				animacion.SetBool("brinca",false);
+				animacion.SetBool("cubrir",false);
+				animacion.SetBool("kameja",false);
+				animacion.SetBool("golpeado2",false);
+				animacion.SetBool("mareado",true);
+				enemy7.victoria=true;
+				Tiempo3=Tiempo3+1*Time.deltaTime;
+				if(Tiempo3>5)
+				{
+					Application.LoadLevel(2);
+				}
+			}
+		}
+		public void tocandopantalla()
+		{
+		int contadortouch = 0;
+		foreach (Touch l in Input.touches) 
+		{
+				if(l.phase != TouchPhase.Ended && l.phase != TouchPhase.Canceled)
+				{
+					contadortouch++;
+				}
+		}
+		if(contadortouch>0 | Input.GetMouseButtonDown(0))
+		{
+				Vector3 hit = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+				Vector2 touchpos = new Vector2(hit.x,hit.y);
+				bool presi2=presionosaltar.OverlapPoint(touchpos);
+				bool presi5=presionobloquear.OverlapPoint(touchpos);
+				bool presi8=presionopoder.OverlapPoint(touchpos);
+				if(presi2)
+				{
+					animacion.SetBool("brinca",true);
+					salto=true;
+				}
+				if(presi5)
+				{
+					animacion.SetBool("cubrir",true);
+					cubrio=true;
+				}
+				if(presi8)
+				{
+					if(kameja1==false)
+					{
+						animacion.SetBool("kameja",true);
+						kameja1=true;
+						kameja=true;
+						poder1=(GameObject)Instantiate(poderk,new Vector3(transform.position.x+2,transform.position.y+2,0),poderbase.transform.rotation);
+						poder1.rigidbody2D.AddForce(new Vector2(500,0));
+					}
+				}
+		}
+		}
+}
