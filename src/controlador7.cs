@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// controles cut to jump, block and shot, facing enemy7; the flags are static so other scripts
-/// can set them directly.
+/// controles cut to jump, block and shot against enemy7; its flags are static for other scripts to set.
 /// </summary>
 public class controlador7 : MonoBehaviour {
 		private GameObject positionenemy;

@@ -59,7 +59,6 @@ public class controlador70 : MonoBehaviour {
 		animacion.SetBool("nuevo",true);
 	}
 	
-	// Update is called once per frame
 	void Update () {
 
 		transform.position= new Vector3 (transform.position.x,-1.64f,0);

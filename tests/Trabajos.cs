@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using UnityEngine;
 using Xunit;
 
 /// <summary>One test a job of ../shared/levels.md, over every level whose code for it differs.</summary>
@@ -49,7 +50,7 @@ public class Trabajos
 
 		p = new Partida(level);
 		p.Hasta(10);
-		Assert.Contains(p.aparecidos, a => a.g.name == ((UnityEngine.GameObject)Partida.Campo(p.enemigo, "podert")).name + "(Clone)");
+		Assert.Contains(p.aparecidos, a => a.g.name == ((GameObject)Partida.Campo(p.enemigo, "podert")).name + "(Clone)");
 	}
 
 	public static IEnumerable<object[]> ConCajas = Nivel.Tabla.Keys.Where(n => n != "Troll").Select(n => new object[] { n });
@@ -90,14 +91,14 @@ public class Trabajos
 		if (level == "Troll")
 		{
 			Assert.True(p.Salud(p.jugador) < 1000);
-			Assert.Equal(new[] { p.Salud(p.jugador).ToString() }, UnityEngine.GUI.labels);
+			Assert.Equal(new[] { p.Salud(p.jugador).ToString() }, GUI.labels);
 			return;
 		}
 		Assert.True(p.Salud(p.jugador) < 256 && p.Salud(p.enemigo) < 256);
-		Assert.Equal(p.Salud(p.jugador), UnityEngine.GUI.groups[1].width);
-		Assert.Equal(UnityEngine.Screen.width - 256 + 256 - p.Salud(p.enemigo), UnityEngine.GUI.groups[3].x);
-		Assert.Equal(556 - (256 - p.Salud(p.enemigo)), UnityEngine.GUI.groups[3].width);
-		Assert.Equal(206, UnityEngine.GUI.groups[5].width);
+		Assert.Equal(p.Salud(p.jugador), GUI.groups[1].width);
+		Assert.Equal(Screen.width - 256 + 256 - p.Salud(p.enemigo), GUI.groups[3].x);
+		Assert.Equal(556 - (256 - p.Salud(p.enemigo)), GUI.groups[3].width);
+		Assert.Equal(206, GUI.groups[5].width);
 	}
 
 	public static IEnumerable<object[]> ConCargas = new[] { "1", "2", "22", "23", "3", "31", "32", "33", "50", "51", "52", "6", "71", "72", "70" }.Select(n => new object[] { n });
@@ -108,9 +109,9 @@ public class Trabajos
 		// At 3 apart the enemy neither shoots from afar nor comes to blows.
 		Partida p = new Partida(level, 3);
 		var toques = Enumerable.Range(0, 7).Select(i => ("botonpoder", 4.5f + i)).ToArray();
-		while (UnityEngine.Time.time < 12.1f)
+		while (Time.time < 12.1f)
 		{
-			p.Hasta(UnityEngine.Time.time + 0.02f, toques);
+			p.Hasta(Time.time + 0.02f, toques);
 			int poderes = (int)Partida.Campo(p.jugador, "poderes");
 			Assert.InRange(poderes, 0, 5);
 			Assert.Equal(6 + 50 * poderes, barravidac.vida3);
@@ -126,20 +127,18 @@ public class Trabajos
 		Partida p = new Partida(level, troll ? 0.5f : 8);
 		var toques = Enumerable.Range(0, 300).Select(i => (troll ? "bpatadaabajo" : "botonpoder", 0.5f * i)).ToArray();
 		float ko = -1;
-		while (Application_sin_cargar() && UnityEngine.Time.time < 150)
+		while (Application.loadedLevel == -1 && Time.time < 150)
 		{
-			p.Hasta(UnityEngine.Time.time + 0.02f, toques);
+			p.Hasta(Time.time + 0.02f, toques);
 			if (ko < 0 && (p.Salud(p.jugador) <= 0 || p.Salud(p.enemigo) <= 0))
-				ko = UnityEngine.Time.time;
+				ko = Time.time;
 		}
-		UnityEngine.MonoBehaviour perdedor = p.Salud(p.jugador) <= 0 ? p.jugador : p.enemigo;
-		UnityEngine.MonoBehaviour ganador = perdedor == p.jugador ? p.enemigo : p.jugador;
+		MonoBehaviour perdedor = p.Salud(p.jugador) <= 0 ? p.jugador : p.enemigo;
+		MonoBehaviour ganador = perdedor == p.jugador ? p.enemigo : p.jugador;
 		Assert.True(Partida.Pose(perdedor, "mareado"));
 		Assert.True(Partida.Pose(ganador, "win"));
-		Assert.InRange(UnityEngine.Time.time - ko, 5, 5.1);
+		Assert.InRange(Time.time - ko, 5, 5.1);
 		string script = perdedor.GetType().Name;
-		Assert.Equal(script == "controles" ? 8 : script == "enemy2" ? 7 : script == "enemy22" ? 9 : 2, UnityEngine.Application.loadedLevel);
+		Assert.Equal(script == "controles" ? 8 : script == "enemy2" ? 7 : script == "enemy22" ? 9 : 2, Application.loadedLevel);
 	}
-
-	static bool Application_sin_cargar() { return UnityEngine.Application.loadedLevel == -1; }
 }

@@ -75,7 +75,7 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		public Vector3 position;
-		public Quaternion rotation = Quaternion.identity;
+		public Quaternion rotation;
 	}
 
 	public class MonoBehaviour : Component { }
