@@ -64,7 +64,7 @@ public class Nivel
 			n.Caja(n.Objeto(caja, 0, caja), 1, 4).offset = new Vector2(0, 1);
 		foreach (float x in new[] { -10f, 10f })
 			n.Caja(n.Objeto("barrera", x, "barreras", "choquepoder", "choquepodert"), 1, 10);
-		n.Objeto("barras", 0, nivel == "Troll" ? new[] { "barravidac", "vidacontroles" } : new[] { "barravidac" });
+		n.Objeto("barras", 0, new[] { "controles", "controlador4", "controlador5", "controlador7", "controlador8", "controlador9" }.Contains(n.fila[0]) ? new[] { "barravidac", "vidacontroles" } : new[] { "barravidac" });
 		return n;
 	}
 

@@ -83,12 +83,13 @@ public class Trabajos
 		Assert.Contains(p.destruidos, d => d.g.name == "podert(Clone)" && d.g.transform.position.x < -9);
 	}
 
-	[Theory, InlineData("3"), InlineData("Troll")]
+	[Theory, InlineData("3"), InlineData("Troll"), InlineData("8")]
 	public void Bars_draw_health_damage_and_energy(string level)
 	{
-		Partida p = new Partida(level, 0.5f);
+		// The enemies cut for level 8 and its kin shoot from afar, not within reach.
+		Partida p = new Partida(level, level == "8" ? 8 : 0.5f);
 		p.Hasta(3, ("botonpoder", 0.5f));
-		if (level == "Troll")
+		if (level != "3")
 		{
 			Assert.True(p.Salud(p.jugador) < 1000);
 			Assert.Equal(new[] { p.Salud(p.jugador).ToString() }, GUI.labels);
