@@ -224,6 +224,8 @@ public class controlador1 : MonoBehaviour {
 					cubrio=false;
 					salto=false;
 					golpesimple=false;
+					golpeadopoder=false;
+					caido=false;
 				}
 
 
@@ -361,7 +363,7 @@ public class controlador1 : MonoBehaviour {
 				}
 				if(presi7)
 				{
-						if(golpe==false && animacaido==false)
+						if(golpe==false && animacaido==false && vaespecial==false)
 						{
 					animacion.SetBool("especial",true);
 					// The special effect appears at the enemy's x, not at the fighter.
@@ -391,8 +393,8 @@ public class controlador1 : MonoBehaviour {
 
 				
 			
+				tocada=true;
 			}
-			tocada=true;
 		}
 		
 	}

@@ -86,6 +86,7 @@ public class controlador2 : MonoBehaviour {
 		// health, matched by the health bar values set below.
 		vida = 256;
 		barravidac.vida3 = 256;
+		poderes = 5;
 		barravidac.vida2 = 0;
 		barravidac.vida = 256;
 		barravidac.vidadec = 556;
@@ -295,6 +296,8 @@ public class controlador2 : MonoBehaviour {
 					cubrio = false;
 					salto = false;
 					golpesimple = false;
+					golpeadopoder = false;
+					caido = false;
 				}
 			} else {
 				animacion.SetBool ("patada", false);
@@ -443,7 +446,7 @@ public class controlador2 : MonoBehaviour {
 
 				// The special effect appears above the opponent's x, 5 units higher than this
 				// fighter.
-				if (presionoataque && !animacaido && !golpe)
+				if (presionoataque && !animacaido && !golpe && !vaespecial)
 				{
 					animacion.SetBool ("especial", true);
 					especialki = Instantiate (especiales, new Vector3 (this.xg , this.transform.position.y + 5f , 0) , poderbase.transform.rotation) as GameObject;
@@ -464,9 +467,9 @@ public class controlador2 : MonoBehaviour {
 				}
 
 
+				// Set once a tap is read, so a held touch is read only once per 0.2 s window.
+				tocada = true;
 			}
-			// Set even when nothing was tapped, so input is sampled only once per 0.2 s window.
-			tocada = true;
 		}
 	}
 		

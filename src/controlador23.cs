@@ -85,6 +85,7 @@ public class controlador23 : MonoBehaviour {
 		// bar is reset to match.
 		vida = 256;
 		barravidac.vida3 = 256;
+		poderes = 5;
 		barravidac.vida2 = 0;
 		barravidac.vida = 256;
 		barravidac.vidadec = 556;
@@ -181,6 +182,10 @@ public class controlador23 : MonoBehaviour {
 				golpedestruido = true;
 				golpeefecto = false;
 			}
+			if (espadaefecto) {
+				Destroy (psespada);
+				espadaefecto = false;
+			}
 
 			animacion.SetBool ("patada", false);
 
@@ -267,6 +272,8 @@ public class controlador23 : MonoBehaviour {
 					cubrio = false;
 					salto = false;
 					golpesimple = false;
+					golpeadopoder = false;
+					caido = false;
 				}
 			} else {
 				animacion.SetBool ("patada", false);
@@ -408,7 +415,7 @@ public class controlador23 : MonoBehaviour {
 
 				// The special effect is placed above the opponent, 5 units over this fighter's
 				// height.
-				if (presionoataque && !animacaido && !golpe)
+				if (presionoataque && !animacaido && !golpe && !vaespecial)
 				{
 					animacion.SetBool ("especial", true);
 					especialki = Instantiate (especiales, new Vector3 (this.xg , this.transform.position.y + 5f , 0) , poderbase.transform.rotation) as GameObject;
@@ -429,9 +436,9 @@ public class controlador23 : MonoBehaviour {
 				}
 
 
+				// Set once a tap is read, so a held touch is read at most once per 0.2 s window.
+				tocada = true;
 			}
-			// Set even with no tap, so input is read at most once per 0.2 s window.
-			tocada = true;
 		}
 	}
 

@@ -81,6 +81,7 @@ public class controlador3 : MonoBehaviour {
         // bar value set on the next lines.
         vida = 256;
         barravidac.vida3 = 256;
+        poderes = 5;
         barravidac.vida2 = 0;
         barravidac.vida = 256;
         barravidac.vidadec = 556;
@@ -163,6 +164,10 @@ public class controlador3 : MonoBehaviour {
 				Destroy(egolpe);
 				golpedestruido=true;
 				golpeefecto=false;
+			}
+			if(espadaefecto){
+				Destroy(psespada);
+				espadaefecto=false;
 			}
 			animacion.SetBool("patada",false);
 			animacion.SetBool("evento",false);
@@ -251,6 +256,8 @@ public class controlador3 : MonoBehaviour {
 				cubrio=false;
 				salto=false;
 				golpesimple=false;
+				golpeadopoder=false;
+				caido=false;
 			
 		}		
 	
@@ -332,7 +339,7 @@ Application.LoadLevel(2);
 		animacion.SetBool("patada",true);
 		golpe=true;
 		}
-		// Attack effect is spawned once and destroyed only when the delayed punch/kick timer ends.
+		// Attack effect is spawned once and destroyed on the next 0.2 s tick, or sooner by a punch.
 		if(!espadaefecto){
 			psespada=((Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation)) as GameObject);
 			espadaefecto=true;
@@ -371,7 +378,7 @@ Application.LoadLevel(2);
 			espadaefecto=true;
 		}
 	}
-	if(especiale && !animacaido && !golpe){
+	if(especiale && !animacaido && !golpe && !vaespecial){
 		animacion.SetBool("especial",true);		
            // Spawned at the enemy's x so the special appears on the opponent.
            especialki= ((Instantiate(especiales, new Vector3(xg,transform.position.y,0), poderbase.transform.rotation)) as GameObject);
@@ -392,10 +399,10 @@ Application.LoadLevel(2);
 			poderes--;
 			barravidac.vida3-=50;
 	}
+	// Input is locked until the next 0.2 s tick once something was pressed.
+	tocada=true;
 	}
 		
-	// Input is locked until the next 0.2 s tick even when nothing was pressed.
-	tocada=true;
 	}
     }
 }

@@ -79,6 +79,7 @@ public class controlador31 : MonoBehaviour {
 	void Start () {
         vida = 256;
         barravidac.vida3 = 256;
+        poderes = 5;
         barravidac.vida2 = 0;
         barravidac.vida = 256;
         barravidac.vidadec = 556;
@@ -229,6 +230,8 @@ public class controlador31 : MonoBehaviour {
 				cubrio=false;
 				salto=false;
 				golpesimple=false;
+				golpeadopoder=false;
+				caido=false;
 			
 		}		
 	
@@ -333,7 +336,7 @@ Application.LoadLevel(2);
 		animacion.SetBool("puño",true);
 		animapatada=true;
 	}
-	if(especiale && !animacaido && !golpe){
+	if(especiale && !animacaido && !golpe && !vaespecial){
 		animacion.SetBool("especial",true);		
            // Special appears 5 units above the enemy's x.
            especialki= ((Instantiate(especiales, new Vector3(xg,transform.position.y+5,0), poderbase.transform.rotation)) as GameObject);
@@ -350,10 +353,10 @@ Application.LoadLevel(2);
 			poderes--;
 			barravidac.vida3-=50;
 	}
-	}
-		
 	// Locks input until the next 0.2 s tick.
 	tocada=true;
+	}
+		
 	}
     }
 }

@@ -90,6 +90,7 @@ public class controlador32 : MonoBehaviour {
 		// Starts the bar at 256 to match vida; every hit below subtracts the same amount from both
 		// so they stay in step.
 		barravidac.vida3 = 256;
+		poderes = 5;
 		barravidac.vida2 = 0;
 		barravidac.vida = 256;
 		barravidac.vidadec = 556;
@@ -295,6 +296,8 @@ public class controlador32 : MonoBehaviour {
 		cubrio=false;
 		salto=false;
 		golpesimple=false;
+		golpeadopoder=false;
+		caido=false;
 		
 		}
 	//finpresiona pantalla	
@@ -433,7 +436,7 @@ public class controlador32 : MonoBehaviour {
 				
 			}
 	//poder especial
-			if (presionoataquee2 && !animacaido && !golpe){
+			if (presionoataquee2 && !animacaido && !golpe && !vaespecial){
 				 
 					animacion.SetBool("especial",true);
 					// Stars are spawned 5 units above the enemy's x, so they fall onto it wherever
@@ -463,8 +466,8 @@ public class controlador32 : MonoBehaviour {
 				
 			}	
 			
+			tocada=true;
 		}
-		tocada=true;
 		}
 	}
 }

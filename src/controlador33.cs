@@ -87,6 +87,7 @@ public class controlador33 : MonoBehaviour {
 		//declarando barra de vida
 		vida = 256;
 		barravidac.vida3 = 256;
+		poderes = 5;
 		barravidac.vida2 = 0;
 		barravidac.vida = 256;
 		barravidac.vidadec = 556;
@@ -165,8 +166,8 @@ public class controlador33 : MonoBehaviour {
 					animapatada=false;
 					
 					}
-				// In this stage the sword effect is removed while a punch is pending rather than
-				// in the 0.2 s cleanup, so a sword tap without a punch leaves espadaefecto set.
+				// In this stage the sword effect is removed while a punch is pending, and otherwise in
+				// the 0.2 s cleanup.
 				if (espadaefecto)
 				{
 					Destroy(psespada);
@@ -185,6 +186,11 @@ public class controlador33 : MonoBehaviour {
 					Destroy(egolpe);
 					golpedestruido=true;
 					golpeefecto=false;
+				}
+				if (espadaefecto)
+				{
+					Destroy(psespada);
+					espadaefecto=false;
 				}
 				animacion.SetBool("patada",false);
 				animacion.SetBool("evento",false);
@@ -281,6 +287,8 @@ public class controlador33 : MonoBehaviour {
 		cubrio=false;
 		salto=false;
 		golpesimple=false;
+		golpeadopoder=false;
+		caido=false;
 		
 		}
 	//finpresiona pantalla	
@@ -413,7 +421,7 @@ public class controlador33 : MonoBehaviour {
 				
 			}
 	//poder especial
-			if (presionoataquee2 && !animacaido && !golpe){
+			if (presionoataquee2 && !animacaido && !golpe && !vaespecial){
 				 
 					animacion.SetBool("especial",true);
 					// Stars are placed 5 units above the enemy's current x so they land on it.
@@ -439,8 +447,8 @@ public class controlador33 : MonoBehaviour {
 				
 			}	
 			
+			tocada=true;
 		}
-		tocada=true;
 		}
 	}
 }

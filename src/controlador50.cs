@@ -86,6 +86,7 @@ public class controlador50 : MonoBehaviour {
 		// as well, so a reloaded scene starts full.
 		vida = 256;
 		barravidac.vida3 = 256;
+		poderes = 5;
 		barravidac.vida2 = 0;
 		barravidac.vida = 256;
 		barravidac.vidadec = 556;
@@ -203,7 +204,7 @@ public class controlador50 : MonoBehaviour {
 				tocandopantalla ();
 
 				// Incoming hit flags are set by the enemy script and cleared here. While cubrio is
-				// true (blocking, up to 1 second) they stay set and are applied once the block
+				// true (blocking, up to 1 second) they stay set and are dropped once the block
 				// ends.
 				if (golpeadopoder && !cubrio) {
 					animacion.SetBool ("golpeado", true);
@@ -243,7 +244,7 @@ public class controlador50 : MonoBehaviour {
 				}
 
 				// Once a second all attack, block and hit flags are cleared. This ends each
-				// attack's window for the opponent to read, and it drops a golpesimple that
+				// attack's window for the opponent to read, and it drops the hits that
 				// arrived during a block.
 				Tiempo = Tiempo + 1 * Time.deltaTime;
 				if (Tiempo >= 1) {
@@ -256,6 +257,8 @@ public class controlador50 : MonoBehaviour {
 					cubrio = false;
 					salto=false;
 					golpesimple=false;
+					golpeadopoder=false;
+					caido=false;
 				}
 			} else {
 				animacion.SetBool ("patada", false);
@@ -298,8 +301,8 @@ public class controlador50 : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Checks the on-screen buttons at most once per 0.2 second window. tocada is set even when
-	/// nothing is pressed.
+	/// Checks the on-screen buttons at most once per 0.2 second window. tocada is set once a press
+	/// is read.
 	/// </summary>
 	public void tocandopantalla(){
 		if (!tocada) {
@@ -356,7 +359,7 @@ public class controlador50 : MonoBehaviour {
 					animacion.SetBool ("puño", true);
 					animapatada=true;
 				}
-				if (presioatakfuerte && !animacaido && !golpe) {
+				if (presioatakfuerte && !animacaido && !golpe && !vaespecial) {
 					animacion.SetBool ("especial", true);
 					especialki = (GameObject)Instantiate(especiales, new Vector3(xg,transform.position.y,0), poderbase.transform.rotation);
 					vaespecial=true;
@@ -374,8 +377,8 @@ public class controlador50 : MonoBehaviour {
 					poderes--;
 					barravidac.vida3 = barravidac.vida3-50;
 				}
+				tocada = true;
 			}
-			tocada = true;
 		}
 	}
 }

@@ -84,6 +84,7 @@ public class controlador51 : MonoBehaviour {
 		// reset here as well.
 		vida = 256;
 		barravidac.vida3 = 256;
+		poderes = 5;
 		barravidac.vida2 = 0;
 		barravidac.vida = 256;
 		barravidac.vidadec = 556;
@@ -193,7 +194,7 @@ public class controlador51 : MonoBehaviour {
 				
 				tocandopantalla ();
 				
-				// Hits are held while cubrio is set and are applied once the block times out.
+				// Hits are held while cubrio is set and are dropped once the block times out.
 				if (golpeadopoder && !cubrio) {
 					animacion.SetBool ("golpeado", true);
 					golpeadopoder = false;
@@ -243,6 +244,8 @@ public class controlador51 : MonoBehaviour {
 					cubrio = false;
 					salto=false;
 					golpesimple=false;
+					golpeadopoder=false;
+					caido=false;
 				}
 			} else {
 				animacion.SetBool ("patada", false);
@@ -339,7 +342,7 @@ public class controlador51 : MonoBehaviour {
 					animacion.SetBool ("puño", true);
 					animapatada=true;
 				}
-				if (presioatakfuerte && !animacaido && !golpe) {
+				if (presioatakfuerte && !animacaido && !golpe && !vaespecial) {
 					animacion.SetBool ("especial", true);
 					// Spawns the special effect at the enemy's x, 5 units above the fighter.
 					especialki = (GameObject)Instantiate(especiales, new Vector3(xg,transform.position.y+5f,0), poderbase.transform.rotation);
@@ -357,8 +360,8 @@ public class controlador51 : MonoBehaviour {
 					poderes--;
 					barravidac.vida3 = barravidac.vida3-50;
 				}
+				tocada = true;
 			}
-			tocada = true;
 		}
 	}
 }

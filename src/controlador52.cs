@@ -84,6 +84,7 @@ private float tiempoespe;
         // barravidac.vida.
         vida = 256;
         barravidac.vida3 = 256;
+        poderes = 5;
         barravidac.vida2 =0;
         barravidac.vida = 256;
         barravidac.vidadec = 556;
@@ -237,7 +238,7 @@ private float tiempoespe;
                 if (Tiempo >= 1)
                 {
                     Tiempo = 0;
-                    golpe = false; patadaabajo = false; cubrir = false; kameja1 = false; especial = false; cubrio = false; salto = false; golpesimple = false;
+                    golpe = false; patadaabajo = false; cubrir = false; kameja1 = false; especial = false; cubrio = false; salto = false; golpesimple = false; golpeadopoder = false; caido = false;
                 }
             }
             else
@@ -366,7 +367,7 @@ private float tiempoespe;
 
                     animacion.SetBool("puño", true); animapatada = true;
                 }
-                if (esbotonataquee & !animacaido & !golpe)
+                if (esbotonataquee & !animacaido & !golpe & !vaespecial)
                 {
 
                     animacion.SetBool("especial", true);
@@ -390,8 +391,8 @@ private float tiempoespe;
                     poderes--;barravidac.vida3 = barravidac.vida3 - 50;
                 }
 
+                tocada = true;
             }
-            tocada = true;
         }
 	}
 

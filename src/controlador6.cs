@@ -79,6 +79,7 @@ private float tiempoespe;
         // The 1000 initializer is overwritten here, so every fight starts at 256 health.
         vida = 256;
         barravidac.vida3 = 256;
+        poderes = 5;
         barravidac.vida2 =0;
         barravidac.vida = 256;
         barravidac.vidadec = 556;
@@ -226,7 +227,7 @@ private float tiempoespe;
                 if (Tiempo >= 1)
                 {
                     Tiempo = 0;
-                    golpe = false; patadaabajo = false; cubrir = false; kameja1 = false; especial = false; cubrio = false; salto = false; golpesimple = false;
+                    golpe = false; patadaabajo = false; cubrir = false; kameja1 = false; especial = false; cubrio = false; salto = false; golpesimple = false; golpeadopoder = false; caido = false;
                 }
             }
             else
@@ -352,7 +353,7 @@ private float tiempoespe;
 
                     animacion.SetBool("puño", true); animapatada = true;
                 }
-                if (esbotonataquee & !animacaido & !golpe)
+                if (esbotonataquee & !animacaido & !golpe & !vaespecial)
                 {
 
                     animacion.SetBool("especial", true);
@@ -377,8 +378,8 @@ private float tiempoespe;
 
                 }
 
+                tocada = true;
             }
-            tocada = true;
         }
 	}
 

@@ -64,6 +64,7 @@ public class controlador7 : MonoBehaviour {
 					Tiempo=0;
 					kameja1=false;
 					cubrio=false;
+					golpeadopoder=false;
 					salto=false;
 				}
 

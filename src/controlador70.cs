@@ -113,6 +113,7 @@ public class controlador70 : MonoBehaviour {
 						Tiempo = 0;
 						kameja1=false;
 						cubrio=false;
+						golpeadopoder=false;
 						salto = false;
 					}
 					}
@@ -193,9 +194,9 @@ public class controlador70 : MonoBehaviour {
 					barravidac.vida3-=50;
 				}
 				
+				tocada = true;
 			}
 			
-			tocada = true;
 		}
 		}
 }

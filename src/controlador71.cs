@@ -229,7 +229,7 @@ public class controlador71 : MonoBehaviour {
 					tocandopantalla();
 					
 					// The static hit flags are set from outside this class; blocking (cubrio)
-					// skips the damage, and the flag then stays set until it is consumed.
+					// skips the damage, and the flag then stays set until the reset drops it.
 					if(golpeadopoder && !cubrio){
 						animacion.SetBool("golpeado",true);
 						golpeadopoder = false;
@@ -279,6 +279,8 @@ public class controlador71 : MonoBehaviour {
 						cubrio=false;
 						salto = false;
 						golpesimple = false;
+						golpeadopoder = false;
+						caido = false;
 					}
 					}
 				else{
@@ -447,7 +449,7 @@ public class controlador71 : MonoBehaviour {
 
 				}
 				
-				if(estatapandoataquee && !animacaido && !golpe){
+				if(estatapandoataquee && !animacaido && !golpe && !vaespecial){
 					
 					animacion.SetBool("especial",true);
 
@@ -477,9 +479,9 @@ public class controlador71 : MonoBehaviour {
 					barravidac.vida3-=50;
 				}
 				
+				tocada = true;
 			}
 			
-			tocada = true;
 		}
 		}
 

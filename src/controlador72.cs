@@ -225,7 +225,7 @@ public class controlador72 : MonoBehaviour {
 			tocandopantalla();
 			
 			// The hit flags are set from outside this class; while cubrio is set no damage is
-			// taken and the flag stays pending.
+			// taken and the flag stays pending until the reset drops it.
 			if(golpeadopoder && !cubrio){
 				animacion.SetBool("golpeado",true);
 				golpeadopoder = false;
@@ -273,6 +273,8 @@ public class controlador72 : MonoBehaviour {
 				cubrio=false;
 				salto = false;
 				golpesimple = false;
+				golpeadopoder = false;
+				caido = false;
 			}
 			}
 			else{
@@ -438,7 +440,7 @@ public class controlador72 : MonoBehaviour {
 					
 				}
 				
-				if(estatapandoataquee && !animacaido && !golpe){
+				if(estatapandoataquee && !animacaido && !golpe && !vaespecial){
 					
 					animacion.SetBool("especial",true);
 					
@@ -471,9 +473,9 @@ public class controlador72 : MonoBehaviour {
 					barravidac.vida3-=50;
 				}
 				
+				tocada = true;
 			}
 			
-			tocada = true;
 		}
 	}
 	

@@ -64,6 +64,7 @@ public class controlador8 : MonoBehaviour {
 					Tiempo=0;
 					kameja1=false;
 					cubrio=false;
+					golpeadopoder=false;
 					salto=false;
 				}
 

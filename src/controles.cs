@@ -155,6 +155,7 @@ public class controles : MonoBehaviour {
 					cubrio=false;
 					salto=false;
 					golpesimple=false;
+					caido=false;
 				}
 
 				}else

@@ -31,6 +31,23 @@ public class Reglas
 		}
 	}
 
+	[Theory, MemberData(nameof(Trabajos.Peleadores), MemberType = typeof(Trabajos))]
+	public void A_knockdown_that_comes_during_a_block_is_dropped_when_the_block_ends(string level)
+	{
+		Partida p = new Partida(level, 0.5f);
+		while (!(bool)Partida.Campo(p.jugador, "caido") || !(bool)Partida.Campo(p.jugador, "cubrio"))
+		{
+			p.Cuadro("botonbloquear");
+			Assert.True(Time.time < 20);
+		}
+		int salud = p.Salud(p.jugador);
+		while ((bool)Partida.Campo(p.jugador, "cubrio"))
+			p.Cuadro();
+		Assert.False((bool)Partida.Campo(p.jugador, "caido"));
+		p.Cuadro();
+		Assert.Equal(salud, p.Salud(p.jugador));
+	}
+
 	[Fact]
 	public void A_hitbox_takes_only_its_clone_name_and_shows_one_explosion_at_a_time()
 	{
@@ -51,16 +68,17 @@ public class Reglas
 	[Theory, MemberData(nameof(ConVentana))]
 	public void Input_is_read_once_per_0_2_s_window(string level)
 	{
+		// A one-frame press on a later frame of the window is read; the next waits for a new window.
 		Partida p = new Partida(level);
 		p.Cuadro();
 		p.Cuadro("botonbloquear");
-		Assert.False((bool)Partida.Campo(p.jugador, "cubrio"));
-		while (Time.time < 0.17f)
-			p.Cuadro("botonbloquear");
-		Assert.False((bool)Partida.Campo(p.jugador, "cubrio"));
-		while (Time.time < 0.25f)
-			p.Cuadro("botonbloquear");
 		Assert.True((bool)Partida.Campo(p.jugador, "cubrio"));
+		while (Time.time < 0.17f)
+			p.Cuadro("botonpoder");
+		Assert.False((bool)Partida.Campo(p.jugador, "kameja1"));
+		while (Time.time < 0.25f)
+			p.Cuadro("botonpoder");
+		Assert.True((bool)Partida.Campo(p.jugador, "kameja1"));
 	}
 
 	[Theory, MemberData(nameof(ConVentana))]
@@ -80,6 +98,8 @@ public class Reglas
 		}
 		Assert.InRange(especial - pose, 0.99f, 1.05f);
 		Assert.InRange(patada - puño, 0.49f, 0.55f);
+		// Held across a window, the special waits for its own hit before it starts again.
+		Assert.Single(p.aparecidos, a => a.g.name == "especiales(Clone)");
 	}
 
 	[Theory, MemberData(nameof(Trabajos.Todos), MemberType = typeof(Trabajos))]
@@ -98,7 +118,7 @@ public class Reglas
 		Assert.False((bool)Partida.Campo(p.jugador, "kameja"));
 	}
 
-	[Theory, InlineData("22"), InlineData("2")]
+	[Theory, InlineData("22"), InlineData("2"), InlineData("3"), InlineData("23"), InlineData("33")]
 	public void The_sword_effect_shows_again_after_it_is_removed(string level)
 	{
 		Partida p = new Partida(level);

@@ -88,7 +88,7 @@ public class Trabajos
 	{
 		// The enemies cut for level 8 and its kin shoot from afar, not within reach.
 		Partida p = new Partida(level, level == "8" ? 8 : 0.5f);
-		p.Hasta(3, ("botonpoder", 0.5f));
+		p.Hasta(3, ("botonpoder", 0.2f));
 		if (level != "3")
 		{
 			Assert.True(p.Salud(p.jugador) < 1000);
