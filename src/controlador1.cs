@@ -290,22 +290,21 @@ public class controlador1 : MonoBehaviour {
 				}
 				if(contadortouch>0 | Input.GetMouseButtonDown(0)){
 
-					Vector3 hit = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-					Vector2 touchpos = new Vector2(hit.x,hit.y);
+					Vector2 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 					
-					bool presi=presionocubrir.OverlapPoint(touchpos);
-					bool presi1=presionocaminar.OverlapPoint(touchpos);
-					bool presi3=presionoatras.OverlapPoint(touchpos);
-					bool presi4=presionopatadabajo.OverlapPoint(touchpos);
-					bool presi5=presionobloquear.OverlapPoint(touchpos);
-					bool presi6=presionopuño.OverlapPoint(touchpos);
-					bool presi7=presionoataquee.OverlapPoint(touchpos);
-					bool presi8=presionopoder.OverlapPoint(touchpos);
-					bool presi9=presionoenergia.OverlapPoint(touchpos);
+					bool esbotoncubrir=presionocubrir.OverlapPoint(touchPosition);
+					bool esbotoncaminar=presionocaminar.OverlapPoint(touchPosition);
+					bool esbotonatras=presionoatras.OverlapPoint(touchPosition);
+					bool esbotonpatadabajo=presionopatadabajo.OverlapPoint(touchPosition);
+					bool esbotonbloquear=presionobloquear.OverlapPoint(touchPosition);
+					bool esbotonpuño=presionopuño.OverlapPoint(touchPosition);
+					bool esbotonataquee=presionoataquee.OverlapPoint(touchPosition);
+					bool esbotonpoder=presionopoder.OverlapPoint(touchPosition);
+					bool esbotonenergia=presionoenergia.OverlapPoint(touchPosition);
 
 				// A jump is refused while a jump is under way or a hit is being taken; salta
 				// clears itself after a second.
-				if(presi9)
+				if(esbotonenergia)
 				{	if(salta==false)
 					{
 						if(golpesimple==false)
@@ -319,7 +318,7 @@ public class controlador1 : MonoBehaviour {
 						}
 					}
 				}
-				if(presi)
+				if(esbotoncubrir)
 				{
 						if(golpe==false && golpeadopoder==false && animacaido==false)
 						{
@@ -327,11 +326,11 @@ public class controlador1 : MonoBehaviour {
 						golpe=true;
 						}
 				}
-				if(presi1)
+				if(esbotoncaminar)
 				{
 					animacion.SetBool("camina",true);
 				}
-				if(presi3)
+				if(esbotonatras)
 				{		
 					animacion.SetBool("atras",true);
 					if(x<-6)
@@ -339,7 +338,7 @@ public class controlador1 : MonoBehaviour {
 						transform.position = new Vector3(-6, transform.position.y,0);
 					}
 				}
-				if(presi4)
+				if(esbotonpatadabajo)
 				{
 						if(patadaabajo==false && animacaido==false)
 						{
@@ -347,13 +346,13 @@ public class controlador1 : MonoBehaviour {
 					patadaabajo=true;
 						}
 				}
-				if(presi5)
+				if(esbotonbloquear)
 				{
 					animacion.SetBool("cubrir",true);
 					cubrir=true;
 					cubrio=true;
 				}
-				if(presi6)
+				if(esbotonpuño)
 				{
 					if(golpe==false && animacaido==false)
 					{
@@ -361,7 +360,7 @@ public class controlador1 : MonoBehaviour {
 					animapatada=true;
 					}
 				}
-				if(presi7)
+				if(esbotonataquee)
 				{
 						if(golpe==false && animacaido==false && vaespecial==false)
 						{
@@ -371,7 +370,7 @@ public class controlador1 : MonoBehaviour {
 					vaespecial=true;
 						}
 				}
-				if(presi8)
+				if(esbotonpoder)
 				{
 						// A shot needs at least one charge; each one spends a charge and 50 pixels
 						// of energy bar.

@@ -364,26 +364,25 @@ public class controlador22 : MonoBehaviour {
 			// touch into it; the non-short-circuit | evaluates both sides.
 			if (tapCount > 0 | Input.GetMouseButtonDown (0)) 
 			{
-				Vector3 touchCoord2 = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-				Vector2 tapPoint = new Vector2 (touchCoord2.x, touchCoord2.y);
+				Vector2 touchPosition = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 
-				bool presioncubrir = presionocubrir.OverlapPoint (tapPoint);
-				bool presioncaminar = presionocaminar.OverlapPoint (tapPoint);
-				bool presionoatras = this.presionoatras.OverlapPoint (tapPoint);
-				bool presionopatadabajo = this.presionopatadabajo.OverlapPoint (tapPoint);
-				bool presionoblock = this.presionobloquear.OverlapPoint (tapPoint);
-				bool presionopuño = this.presionopuño.OverlapPoint (tapPoint);
-				bool presionoataque = this.presionoataquee.OverlapPoint (tapPoint);
-				bool presionopoder = this.presionopoder.OverlapPoint (tapPoint);
-				bool presionoenergia = this.presionoenergia.OverlapPoint (tapPoint);
+				bool esbotoncubrir = presionocubrir.OverlapPoint (touchPosition);
+				bool esbotoncaminar = presionocaminar.OverlapPoint (touchPosition);
+				bool esbotonatras = this.presionoatras.OverlapPoint (touchPosition);
+				bool esbotonpatadabajo = this.presionopatadabajo.OverlapPoint (touchPosition);
+				bool esbotonbloquear = this.presionobloquear.OverlapPoint (touchPosition);
+				bool esbotonpuño = this.presionopuño.OverlapPoint (touchPosition);
+				bool esbotonataquee = this.presionoataquee.OverlapPoint (touchPosition);
+				bool esbotonpoder = this.presionopoder.OverlapPoint (touchPosition);
+				bool esbotonenergia = this.presionoenergia.OverlapPoint (touchPosition);
 				// The energy button triggers the jump animation, once per salta window.
-				if (presionoenergia && !controlador22.salta)
+				if (esbotonenergia && !controlador22.salta)
 				{
 					animacion.SetBool ("brinca", true);
 					controlador22.salta = true;
 				}
 
-				if (presioncubrir)
+				if (esbotoncubrir)
 				{
 					if (!controlador22.golpe && !animacaido) {
 						animacion.SetBool ("patada", true);
@@ -397,12 +396,12 @@ public class controlador22 : MonoBehaviour {
 					}
 					
 				}
-				if (presioncaminar) 
+				if (esbotoncaminar) 
 				{
 					animacion.SetBool ("camina", true);
 				}
 
-				if (presionoatras)
+				if (esbotonatras)
 				{
 					animacion.SetBool ("atras", true);
 
@@ -412,7 +411,7 @@ public class controlador22 : MonoBehaviour {
 					}
 				}
 
-				if (presionopatadabajo && !animacaido && !patadaabajo)
+				if (esbotonpatadabajo && !animacaido && !patadaabajo)
 				{
 					animacion.SetBool ("patadaabajo", true);
 					controlador22.patadaabajo = true;
@@ -424,13 +423,13 @@ public class controlador22 : MonoBehaviour {
 					
 					}
 				}
-				if (presionoblock)
+				if (esbotonbloquear)
 				{
 					animacion.SetBool ("cubrir", true);
 					cubrir = true;
 					cubrio = true;
 				}
-				if (presionopuño && !animacaido)
+				if (esbotonpuño && !animacaido)
 				{
 					if (!golpe) {
 						animacion.SetBool ("puño", true);
@@ -446,7 +445,7 @@ public class controlador22 : MonoBehaviour {
 
 				// The special effect appears above the opponent's x, 5 units higher than this
 				// fighter.
-				if (presionoataque && !animacaido && !golpe && !vaespecial)
+				if (esbotonataquee && !animacaido && !golpe && !vaespecial)
 				{
 					animacion.SetBool ("especial", true);
 					especialki = Instantiate (especiales, new Vector3 (this.xg , this.transform.position.y + 5f , 0) , poderbase.transform.rotation) as GameObject;
@@ -454,7 +453,7 @@ public class controlador22 : MonoBehaviour {
 				}
 				// Needs at least one charge; each blast costs one charge and 50 of the power bar,
 				// and kameja1 blocks another until the one-second reset.
-				if (presionopoder && !animacaido && controlador22.poderes > 0  && !kameja1)
+				if (esbotonpoder && !animacaido && controlador22.poderes > 0  && !kameja1)
 				{
 					animacion.SetBool ("kameja", true);
 					kameja1 = true;

@@ -335,25 +335,24 @@ public class controlador23 : MonoBehaviour {
 
 			if (tapCount > 0 | Input.GetMouseButtonDown (0)) 
 			{
-				Vector3 touchCoord2 = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-				Vector2 tapPoint = new Vector2 (touchCoord2.x, touchCoord2.y);
+				Vector2 touchPosition = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 
-				bool presioncubrir = presionocubrir.OverlapPoint (tapPoint);
-				bool presioncaminar = presionocaminar.OverlapPoint (tapPoint);
-				bool presionoatras = this.presionoatras.OverlapPoint (tapPoint);
-				bool presionopatadabajo = this.presionopatadabajo.OverlapPoint (tapPoint);
-				bool presionoblock = this.presionobloquear.OverlapPoint (tapPoint);
-				bool presionopuño = this.presionopuño.OverlapPoint (tapPoint);
-				bool presionoataque = this.presionoataquee.OverlapPoint (tapPoint);
-				bool presionopoder = this.presionopoder.OverlapPoint (tapPoint);
-				bool presionoenergia = this.presionoenergia.OverlapPoint (tapPoint);
-				if (presionoenergia && !controlador23.salta)
+				bool esbotoncubrir = presionocubrir.OverlapPoint (touchPosition);
+				bool esbotoncaminar = presionocaminar.OverlapPoint (touchPosition);
+				bool esbotonatras = this.presionoatras.OverlapPoint (touchPosition);
+				bool esbotonpatadabajo = this.presionopatadabajo.OverlapPoint (touchPosition);
+				bool esbotonbloquear = this.presionobloquear.OverlapPoint (touchPosition);
+				bool esbotonpuño = this.presionopuño.OverlapPoint (touchPosition);
+				bool esbotonataquee = this.presionoataquee.OverlapPoint (touchPosition);
+				bool esbotonpoder = this.presionopoder.OverlapPoint (touchPosition);
+				bool esbotonenergia = this.presionoenergia.OverlapPoint (touchPosition);
+				if (esbotonenergia && !controlador23.salta)
 				{
 					animacion.SetBool ("brinca", true);
 					controlador23.salta = true;
 				}
 
-				if (presioncubrir)
+				if (esbotoncubrir)
 				{
 					if (!controlador23.golpe && !animacaido) {
 						animacion.SetBool ("patada", true);
@@ -366,12 +365,12 @@ public class controlador23 : MonoBehaviour {
 					}
 					
 				}
-				if (presioncaminar) 
+				if (esbotoncaminar) 
 				{
 					animacion.SetBool ("camina", true);
 				}
 
-				if (presionoatras)
+				if (esbotonatras)
 				{
 					animacion.SetBool ("atras", true);
 
@@ -381,7 +380,7 @@ public class controlador23 : MonoBehaviour {
 					}
 				}
 
-				if (presionopatadabajo && !animacaido && !patadaabajo)
+				if (esbotonpatadabajo && !animacaido && !patadaabajo)
 				{
 					animacion.SetBool ("patadaabajo", true);
 					controlador23.patadaabajo = true;
@@ -393,13 +392,13 @@ public class controlador23 : MonoBehaviour {
 					
 					}
 				}
-				if (presionoblock)
+				if (esbotonbloquear)
 				{
 					animacion.SetBool ("cubrir", true);
 					cubrir = true;
 					cubrio = true;
 				}
-				if (presionopuño && !animacaido)
+				if (esbotonpuño && !animacaido)
 				{
 					if (!golpe) {
 						animacion.SetBool ("puño", true);
@@ -415,7 +414,7 @@ public class controlador23 : MonoBehaviour {
 
 				// The special effect is placed above the opponent, 5 units over this fighter's
 				// height.
-				if (presionoataque && !animacaido && !golpe && !vaespecial)
+				if (esbotonataquee && !animacaido && !golpe && !vaespecial)
 				{
 					animacion.SetBool ("especial", true);
 					especialki = Instantiate (especiales, new Vector3 (this.xg , this.transform.position.y + 5f , 0) , poderbase.transform.rotation) as GameObject;
@@ -423,7 +422,7 @@ public class controlador23 : MonoBehaviour {
 				}
 				// Like the charge regen cap, this check requires poderes above 0, so the count and
 				// the power bar cannot go below zero.
-				if (presionopoder && !animacaido && poderes > 0 && !kameja1)
+				if (esbotonpoder && !animacaido && poderes > 0 && !kameja1)
 				{
 					animacion.SetBool ("kameja", true);
 					kameja1 = true;

@@ -290,60 +290,59 @@ Application.LoadLevel(2);
 		}
 	// Mouse position is used for touches too, so only one point is checked.
 	if(presionar>0 || Input.GetMouseButtonDown(0)){
-		  Vector3 worlPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			Vector2 playerPosition = new Vector2(worlPosition.x, worlPosition.y);
-	bool golpes=presionocubrir.OverlapPoint(playerPosition);
-	bool caminar=presionocaminar.OverlapPoint(playerPosition);
-	bool retorceder=presionoatras.OverlapPoint(playerPosition);
-	bool patadaabajos=presionopatadabajo.OverlapPoint(playerPosition);
-	bool bloquear=presionobloquear.OverlapPoint(playerPosition);
-	bool puño=presionopuño.OverlapPoint(playerPosition);
-	bool especiale=presionoataquee.OverlapPoint(playerPosition);
-	bool energia=presionopoder.OverlapPoint(playerPosition);
-	bool presionoener=presionoenergia.OverlapPoint(playerPosition);
-	if(presionoener){
+		  Vector2 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+	bool esbotoncubrir=presionocubrir.OverlapPoint(touchPosition);
+	bool esbotoncaminar=presionocaminar.OverlapPoint(touchPosition);
+	bool esbotonatras=presionoatras.OverlapPoint(touchPosition);
+	bool esbotonpatadabajo=presionopatadabajo.OverlapPoint(touchPosition);
+	bool esbotonbloquear=presionobloquear.OverlapPoint(touchPosition);
+	bool esbotonpuño=presionopuño.OverlapPoint(touchPosition);
+	bool esbotonataquee=presionoataquee.OverlapPoint(touchPosition);
+	bool esbotonpoder=presionopoder.OverlapPoint(touchPosition);
+	bool esbotonenergia=presionoenergia.OverlapPoint(touchPosition);
+	if(esbotonenergia){
 		if(!salta){
 		animacion.SetBool("brinca",true);
 		salta=true;
 		}
 	}
-	if(golpes){
+	if(esbotoncubrir){
 		if(!golpe && !animacaido){
 		animacion.SetBool("patada",true);
 		golpe=true;
 		}
 	}
-	if(caminar){
+	if(esbotoncaminar){
 		animacion.SetBool("camina",true);
 	}
-	if(retorceder){
+	if(esbotonatras){
 		animacion.SetBool("atras",true);
 				if(x<-6){
 				transform.position=new Vector3(-6f,transform.position.y,0);
 				}
 	}
-	if(patadaabajos && !animacaido && !patadaabajo){
+	if(esbotonpatadabajo && !animacaido && !patadaabajo){
    animacion.SetBool("patadaabajo", true);
 		patadaabajo=true;
 	}
-	if(bloquear){
+	if(esbotonbloquear){
 		animacion.SetBool("cubrir",true);
 		cubrir=true;
 		cubrio=true;
 	}
 	// Punch is blocked while a kick is active, not just its animation.
-	if(puño && !animacaido && !golpe){
+	if(esbotonpuño && !animacaido && !golpe){
 		animacion.SetBool("puño",true);
 		animapatada=true;
 	}
-	if(especiale && !animacaido && !golpe && !vaespecial){
+	if(esbotonataquee && !animacaido && !golpe && !vaespecial){
 		animacion.SetBool("especial",true);		
            // Special appears 5 units above the enemy's x.
            especialki= ((Instantiate(especiales, new Vector3(xg,transform.position.y+5,0), poderbase.transform.rotation)) as GameObject);
 				vaespecial=true;
 	}
 	// Needs a charge and is limited to once per 1-second window.
-	if(energia && !animacaido && poderes>0 && !kameja1){
+	if(esbotonpoder && !animacaido && poderes>0 && !kameja1){
 			animacion.SetBool("kameja",true);
 			kameja1=true;
 			kameja=true;

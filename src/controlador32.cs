@@ -362,20 +362,19 @@ public class controlador32 : MonoBehaviour {
 		// to the first touch, so only one button is tested per read even with several fingers
 		// down.
 		if(fingerscounter>0 || Input.GetMouseButtonDown(0)){
-			Vector3 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			Vector2 boton= new Vector2(pos.x,pos.y);
-			bool presionocubrir2=presionocubrir.OverlapPoint(boton);
-			bool presionocaminar2=presionocaminar.OverlapPoint(boton);
-			bool presionoatras2=presionoatras.OverlapPoint(boton);
-			bool presionopatadabajo2=presionopatadabajo.OverlapPoint(boton);
-			bool presionobloquear2=presionobloquear.OverlapPoint(boton);
-			bool presionopuño2=presionopuño.OverlapPoint(boton);
-			bool presionoataquee2=presionoataquee.OverlapPoint(boton);
-			bool presionopoder2=presionopoder.OverlapPoint(boton);
+			Vector2 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			bool esbotoncubrir=presionocubrir.OverlapPoint(touchPosition);
+			bool esbotoncaminar=presionocaminar.OverlapPoint(touchPosition);
+			bool esbotonatras=presionoatras.OverlapPoint(touchPosition);
+			bool esbotonpatadabajo=presionopatadabajo.OverlapPoint(touchPosition);
+			bool esbotonbloquear=presionobloquear.OverlapPoint(touchPosition);
+			bool esbotonpuño=presionopuño.OverlapPoint(touchPosition);
+			bool esbotonataquee=presionoataquee.OverlapPoint(touchPosition);
+			bool esbotonpoder=presionopoder.OverlapPoint(touchPosition);
 			//agregue botn de poder
-			bool presionoenergia2=presionoenergia.OverlapPoint(boton);
+			bool esbotonenergia=presionoenergia.OverlapPoint(touchPosition);
 			//brinca
-			if (presionoenergia2 && !salta){
+			if (esbotonenergia && !salta){
 					
 					animacion.SetBool("brinca",true);
 					salta=true;
@@ -383,7 +382,7 @@ public class controlador32 : MonoBehaviour {
 				}
 			// espadaefecto makes sure only one sword effect exists at a time; it is destroyed in
 			// the 0.2 s cleanup.
-			if (presionocubrir2){
+			if (esbotoncubrir){
 				
 					if (!golpe && !animacaido){
 						animacion.SetBool("patada",true);
@@ -395,14 +394,14 @@ public class controlador32 : MonoBehaviour {
 						}
 				
 			}
-			if (presionocaminar2){
+			if (esbotoncaminar){
 			
 					animacion.SetBool("camina",true);
 				
 			
 			}
 	
-			if (presionoatras2){
+			if (esbotonatras){
 			animacion.SetBool("atras",true);
 			if (x<-6)
 		{
@@ -411,7 +410,7 @@ public class controlador32 : MonoBehaviour {
 		}
 			
 			}
-			if (presionopatadabajo2 && !animacaido && !patadaabajo){
+			if (esbotonpatadabajo && !animacaido && !patadaabajo){
 					animacion.SetBool("patadaabajo",true);
 					patadaabajo=true;
 					if (!espadaefecto){
@@ -420,12 +419,12 @@ public class controlador32 : MonoBehaviour {
 						}
 				
 			}
-			if (presionobloquear2){
+			if (esbotonbloquear){
 					animacion.SetBool("cubrir",true);
 					cubrir=true;
 					cubrio=true;
 			}
-			if (presionopuño2 && !animacaido){
+			if (esbotonpuño && !animacaido){
 						if (!golpe){
 						animacion.SetBool("puño",true);
 						animapatada=true;}
@@ -436,7 +435,7 @@ public class controlador32 : MonoBehaviour {
 				
 			}
 	//poder especial
-			if (presionoataquee2 && !animacaido && !golpe && !vaespecial){
+			if (esbotonataquee && !animacaido && !golpe && !vaespecial){
 				 
 					animacion.SetBool("especial",true);
 					// Stars are spawned 5 units above the enemy's x, so they fall onto it wherever
@@ -448,7 +447,7 @@ public class controlador32 : MonoBehaviour {
 					
 			}	
 	//poder normal
-			if (presionopoder2 && !animacaido && poderes >0){
+			if (esbotonpoder && !animacaido && poderes >0){
 					// kameja1 limits the blast to one per second; each shot spends one charge and
 					// 50 from the bar, the reverse of the recharge above.
 					if (!kameja1){

@@ -349,26 +349,25 @@ public class controlador33 : MonoBehaviour {
 		}
 		// Only Input.mousePosition is tested, so one button per read even with several touches.
 		if(fingerscounter>0 || Input.GetMouseButtonDown(0)){
-			Vector3 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			Vector2 boton= new Vector2(pos.x,pos.y);
-			bool presionocubrir2=presionocubrir.OverlapPoint(boton);
-			bool presionocaminar2=presionocaminar.OverlapPoint(boton);
-			bool presionoatras2=presionoatras.OverlapPoint(boton);
-			bool presionopatadabajo2=presionopatadabajo.OverlapPoint(boton);
-			bool presionobloquear2=presionobloquear.OverlapPoint(boton);
-			bool presionopuño2=presionopuño.OverlapPoint(boton);
-			bool presionoataquee2=presionoataquee.OverlapPoint(boton);
-			bool presionopoder2=presionopoder.OverlapPoint(boton);
+			Vector2 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			bool esbotoncubrir=presionocubrir.OverlapPoint(touchPosition);
+			bool esbotoncaminar=presionocaminar.OverlapPoint(touchPosition);
+			bool esbotonatras=presionoatras.OverlapPoint(touchPosition);
+			bool esbotonpatadabajo=presionopatadabajo.OverlapPoint(touchPosition);
+			bool esbotonbloquear=presionobloquear.OverlapPoint(touchPosition);
+			bool esbotonpuño=presionopuño.OverlapPoint(touchPosition);
+			bool esbotonataquee=presionoataquee.OverlapPoint(touchPosition);
+			bool esbotonpoder=presionopoder.OverlapPoint(touchPosition);
 			//agregue botn de poder
-			bool presionoenergia2=presionoenergia.OverlapPoint(boton);
+			bool esbotonenergia=presionoenergia.OverlapPoint(touchPosition);
 			//brinca
-			if (presionoenergia2 && !salta){
+			if (esbotonenergia && !salta){
 					
 					animacion.SetBool("brinca",true);
 					salta=true;
 					
 				}
-			if (presionocubrir2){
+			if (esbotoncubrir){
 				
 					if (!golpe && !animacaido){
 						animacion.SetBool("patada",true);
@@ -380,14 +379,14 @@ public class controlador33 : MonoBehaviour {
 						}
 				
 			}
-			if (presionocaminar2){
+			if (esbotoncaminar){
 			
 					animacion.SetBool("camina",true);
 				
 			
 			}
 	
-			if (presionoatras2){
+			if (esbotonatras){
 			animacion.SetBool("atras",true);
 			if (x<-6)
 		{
@@ -396,7 +395,7 @@ public class controlador33 : MonoBehaviour {
 		}
 			
 			}
-			if (presionopatadabajo2 && !animacaido && !patadaabajo){
+			if (esbotonpatadabajo && !animacaido && !patadaabajo){
 					animacion.SetBool("patadaabajo",true);
 					patadaabajo=true;
 					if (!espadaefecto){
@@ -405,12 +404,12 @@ public class controlador33 : MonoBehaviour {
 						}
 				
 			}
-			if (presionobloquear2){
+			if (esbotonbloquear){
 					animacion.SetBool("cubrir",true);
 					cubrir=true;
 					cubrio=true;
 			}
-			if (presionopuño2 && !animacaido){
+			if (esbotonpuño && !animacaido){
 						if (!golpe){
 						animacion.SetBool("puño",true);
 						animapatada=true;}
@@ -421,7 +420,7 @@ public class controlador33 : MonoBehaviour {
 				
 			}
 	//poder especial
-			if (presionoataquee2 && !animacaido && !golpe && !vaespecial){
+			if (esbotonataquee && !animacaido && !golpe && !vaespecial){
 				 
 					animacion.SetBool("especial",true);
 					// Stars are placed 5 units above the enemy's current x so they land on it.
@@ -432,7 +431,7 @@ public class controlador33 : MonoBehaviour {
 					
 			}	
 	//poder normal
-			if (presionopoder2 && !animacaido && poderes >0){
+			if (esbotonpoder && !animacaido && poderes >0){
 					// kameja1 allows one blast per second, costing one charge and 50 from the bar.
 					if (!kameja1){
 					animacion.SetBool("kameja",true);

@@ -316,50 +316,49 @@ public class controlador50 : MonoBehaviour {
 				
 				// Uses Input.mousePosition even for touches. On mobile that follows the primary
 				// touch, so only one button can be hit per read.
-				Vector3 m1 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-				Vector2 pos = new Vector2 (m1.x, m1.y);
-				bool ataque = presionocubrir.OverlapPoint(pos);
-				bool patadslabial = presionocaminar.OverlapPoint(pos);
-				bool atras = presionoatras.OverlapPoint(pos);
-				bool presiopatabajo = presionopatadabajo.OverlapPoint (pos);
-				bool presiobloque = presionobloquear.OverlapPoint (pos);
-				bool presiopuño = presionopuño.OverlapPoint (pos);
-				bool presioatakfuerte = presionoataquee.OverlapPoint (pos);
-				bool presiopoder = presionopoder.OverlapPoint (pos);
-				bool presioenerg = presionoenergia.OverlapPoint (pos);
+				Vector2 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+				bool esbotoncubrir = presionocubrir.OverlapPoint(touchPosition);
+				bool esbotoncaminar = presionocaminar.OverlapPoint(touchPosition);
+				bool esbotonatras = presionoatras.OverlapPoint(touchPosition);
+				bool esbotonpatadabajo = presionopatadabajo.OverlapPoint (touchPosition);
+				bool esbotonbloquear = presionobloquear.OverlapPoint (touchPosition);
+				bool esbotonpuño = presionopuño.OverlapPoint (touchPosition);
+				bool esbotonataquee = presionoataquee.OverlapPoint (touchPosition);
+				bool esbotonpoder = presionopoder.OverlapPoint (touchPosition);
+				bool esbotonenergia = presionoenergia.OverlapPoint (touchPosition);
 
-				if (presioenerg && !salta) {
+				if (esbotonenergia && !salta) {
 					animacion.SetBool ("brinca", true);
 					salta=true;
 				}
 
-				if (ataque && !golpe && !animacaido) {
+				if (esbotoncubrir && !golpe && !animacaido) {
 					animacion.SetBool ("patada", true);
 					golpe = true;
 				}
-				if (patadslabial) {
+				if (esbotoncaminar) {
 					animacion.SetBool ("camina", true);
 				}
-				if (atras) {
+				if (esbotonatras) {
 					animacion.SetBool ("atras", true);
 					if (x < -6f) {
 						transform.position = new Vector3 (-6f, transform.position.y, 0); 
 					}
 				}
-				if (presiopatabajo && !animacaido && !patadaabajo) {
+				if (esbotonpatadabajo && !animacaido && !patadaabajo) {
 					animacion.SetBool ("patadaabajo", true);
 					patadaabajo =true;
 				}
-				if (presiobloque) {
+				if (esbotonbloquear) {
 					animacion.SetBool ("cubrir", true);
 					cubrir=true;
 					cubrio=true;
 				}
-				if (presiopuño && !animacaido && !golpe) {
+				if (esbotonpuño && !animacaido && !golpe) {
 					animacion.SetBool ("puño", true);
 					animapatada=true;
 				}
-				if (presioatakfuerte && !animacaido && !golpe && !vaespecial) {
+				if (esbotonataquee && !animacaido && !golpe && !vaespecial) {
 					animacion.SetBool ("especial", true);
 					especialki = (GameObject)Instantiate(especiales, new Vector3(xg,transform.position.y,0), poderbase.transform.rotation);
 					vaespecial=true;
@@ -367,7 +366,7 @@ public class controlador50 : MonoBehaviour {
 				// The power shot needs a charge and no shot in the last cleanup window. It spends
 				// one charge and 50 bar units, and the projectile is pushed with 200 units of
 				// force.
-				if (presiopoder && !animacaido && poderes>0 && !kameja1) {
+				if (esbotonpoder && !animacaido && poderes>0 && !kameja1) {
 					animacion.SetBool ("kameja", true);
 					kameja1=true;
 					kameja=true;

@@ -297,8 +297,7 @@ private float tiempoespe;
             {
 
                 // Coge el primer pulse
-                Vector3 touchWorldPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-                Vector2 touchPosition = new Vector2(touchWorldPos.x, touchWorldPos.y);
+                Vector2 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
                 bool esbotoncubrir = presionocubrir.OverlapPoint(touchPosition);
                 bool esbotoncaminar = presionocaminar.OverlapPoint(touchPosition);

@@ -158,26 +158,25 @@ public class controlador70 : MonoBehaviour {
 			
 			if (touchCount > 0 || Input.GetMouseButtonDown(0)){
 				
-				Vector3 tap = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-				Vector2 touchPos = new Vector2(tap.x, tap.y);
+				Vector2 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 				
-				bool estatapandobloquear = presionobloquear.OverlapPoint(touchPos);
-				bool estatapandopoder = presionopoder.OverlapPoint(touchPos);
-				bool estatapandoenergia = presionoenergia.OverlapPoint(touchPos);
+				bool esbotonbloquear = presionobloquear.OverlapPoint(touchPosition);
+				bool esbotonpoder = presionopoder.OverlapPoint(touchPosition);
+				bool esbotonenergia = presionoenergia.OverlapPoint(touchPosition);
 
-				if(estatapandoenergia && !salta){
+				if(esbotonenergia && !salta){
 					animacion.SetBool("brinca",true);
 					salta = true;
 				}
 				
-				if(estatapandobloquear){
+				if(esbotonbloquear){
 					
 					animacion.SetBool("cubrir",true);
 					cubrio = true;
 					
 				}
 				
-				if(estatapandopoder && poderes>0 && !kameja1){
+				if(esbotonpoder && poderes>0 && !kameja1){
 					
 					animacion.SetBool("kameja",true);
 					kameja1=true;

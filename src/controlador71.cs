@@ -372,29 +372,28 @@ public class controlador71 : MonoBehaviour {
 			
 			if (touchCount > 0 || Input.GetMouseButtonDown(0)){
 				
-				Vector3 tap = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-				Vector2 touchPos = new Vector2(tap.x, tap.y);
+				Vector2 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 				
 				
-				bool estatapandocubrir = presionocubrir.OverlapPoint(touchPos);
-				bool estatapandocaminar = presionocaminar.OverlapPoint(touchPos);
-				bool estatapandoatras = presionoatras.OverlapPoint(touchPos);
-				bool estatapandopatadabajo = presionopatadabajo.OverlapPoint(touchPos);
-				bool estatapandobloquear = presionobloquear.OverlapPoint(touchPos);
-				bool estatapandopuño = presionopuño.OverlapPoint(touchPos);
-				bool estatapandoataquee = presionoataquee.OverlapPoint(touchPos);
-				bool estatapandopoder = presionopoder.OverlapPoint(touchPos);
-				bool estatapandoenergia = presionoenergia.OverlapPoint(touchPos);
+				bool esbotoncubrir = presionocubrir.OverlapPoint(touchPosition);
+				bool esbotoncaminar = presionocaminar.OverlapPoint(touchPosition);
+				bool esbotonatras = presionoatras.OverlapPoint(touchPosition);
+				bool esbotonpatadabajo = presionopatadabajo.OverlapPoint(touchPosition);
+				bool esbotonbloquear = presionobloquear.OverlapPoint(touchPosition);
+				bool esbotonpuño = presionopuño.OverlapPoint(touchPosition);
+				bool esbotonataquee = presionoataquee.OverlapPoint(touchPosition);
+				bool esbotonpoder = presionopoder.OverlapPoint(touchPosition);
+				bool esbotonenergia = presionoenergia.OverlapPoint(touchPosition);
 
 
 				// Jumping is allowed only after the salta lock clears.
-				if(estatapandoenergia && !salta){
+				if(esbotonenergia && !salta){
 					animacion.SetBool("brinca",true);
 					salta = true;
 				}
 
 				
-				if(estatapandocubrir){
+				if(esbotoncubrir){
 					
 					if(!golpe && !animacaido){
 					animacion.SetBool("patada",true);
@@ -404,13 +403,13 @@ public class controlador71 : MonoBehaviour {
 						espadaefecto=true;}
 				}
 				
-				if(estatapandocaminar){
+				if(esbotoncaminar){
 					
 					animacion.SetBool("camina",true);
 					
 				}
 				
-				if(estatapandoatras){
+				if(esbotonatras){
 					
 					animacion.SetBool("atras",true);
 					// x is the position stored earlier in this frame, before this handler ran.
@@ -421,7 +420,7 @@ public class controlador71 : MonoBehaviour {
 					
 				}
 				
-				if(estatapandopatadabajo && !animacaido && !patadaabajo){
+				if(esbotonpatadabajo && !animacaido && !patadaabajo){
 					animacion.SetBool("patadaabajo",true);
 					patadaabajo=true;
 					if(!espadaefecto){
@@ -429,7 +428,7 @@ public class controlador71 : MonoBehaviour {
 						espadaefecto=true;}
 				}
 				
-				if(estatapandobloquear){
+				if(esbotonbloquear){
 					
 					animacion.SetBool("cubrir",true);
 					cubrir = true;
@@ -437,7 +436,7 @@ public class controlador71 : MonoBehaviour {
 					
 				}
 				
-				if(estatapandopuño && !animacaido){
+				if(esbotonpuño && !animacaido){
 					
 					if(!golpe){
 					animacion.SetBool("puño",true);
@@ -449,7 +448,7 @@ public class controlador71 : MonoBehaviour {
 
 				}
 				
-				if(estatapandoataquee && !animacaido && !golpe && !vaespecial){
+				if(esbotonataquee && !animacaido && !golpe && !vaespecial){
 					
 					animacion.SetBool("especial",true);
 
@@ -460,7 +459,7 @@ public class controlador71 : MonoBehaviour {
 				
 				// Needs at least one charge and no power shot from the last second; it spends one
 				// charge and 50 of the energy bar.
-				if(estatapandopoder && !animacaido && poderes>0 && !kameja1){
+				if(esbotonpoder && !animacaido && poderes>0 && !kameja1){
 					
 					animacion.SetBool("kameja",true);
 					kameja1=true;

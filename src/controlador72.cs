@@ -365,28 +365,27 @@ public class controlador72 : MonoBehaviour {
 			
 			if (touchCount > 0 || Input.GetMouseButtonDown(0)){
 				
-				Vector3 tap = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-				Vector2 touchPos = new Vector2(tap.x, tap.y);
+				Vector2 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 				
 				
-				bool estatapandocubrir = presionocubrir.OverlapPoint(touchPos);
-				bool estatapandocaminar = presionocaminar.OverlapPoint(touchPos);
-				bool estatapandoatras = presionoatras.OverlapPoint(touchPos);
-				bool estatapandopatadabajo = presionopatadabajo.OverlapPoint(touchPos);
-				bool estatapandobloquear = presionobloquear.OverlapPoint(touchPos);
-				bool estatapandopuño = presionopuño.OverlapPoint(touchPos);
-				bool estatapandoataquee = presionoataquee.OverlapPoint(touchPos);
-				bool estatapandopoder = presionopoder.OverlapPoint(touchPos);
-				bool estatapandoenergia = presionoenergia.OverlapPoint(touchPos);
+				bool esbotoncubrir = presionocubrir.OverlapPoint(touchPosition);
+				bool esbotoncaminar = presionocaminar.OverlapPoint(touchPosition);
+				bool esbotonatras = presionoatras.OverlapPoint(touchPosition);
+				bool esbotonpatadabajo = presionopatadabajo.OverlapPoint(touchPosition);
+				bool esbotonbloquear = presionobloquear.OverlapPoint(touchPosition);
+				bool esbotonpuño = presionopuño.OverlapPoint(touchPosition);
+				bool esbotonataquee = presionoataquee.OverlapPoint(touchPosition);
+				bool esbotonpoder = presionopoder.OverlapPoint(touchPosition);
+				bool esbotonenergia = presionoenergia.OverlapPoint(touchPosition);
 				
 				
-				if(estatapandoenergia && !salta){
+				if(esbotonenergia && !salta){
 					animacion.SetBool("brinca",true);
 					salta = true;
 				}
 				
 				
-				if(estatapandocubrir){
+				if(esbotoncubrir){
 					
 					if(!golpe && !animacaido){
 						animacion.SetBool("patada",true);
@@ -396,13 +395,13 @@ public class controlador72 : MonoBehaviour {
 						espadaefecto=true;}
 				}
 				
-				if(estatapandocaminar){
+				if(esbotoncaminar){
 					
 					animacion.SetBool("camina",true);
 					
 				}
 				
-				if(estatapandoatras){
+				if(esbotonatras){
 					
 					animacion.SetBool("atras",true);
 					if(x<-6){
@@ -412,7 +411,7 @@ public class controlador72 : MonoBehaviour {
 					
 				}
 				
-				if(estatapandopatadabajo && !animacaido && !patadaabajo){
+				if(esbotonpatadabajo && !animacaido && !patadaabajo){
 					animacion.SetBool("patadaabajo",true);
 					patadaabajo=true;
 					if(!espadaefecto){
@@ -420,7 +419,7 @@ public class controlador72 : MonoBehaviour {
 						espadaefecto=true;}
 				}
 				
-				if(estatapandobloquear){
+				if(esbotonbloquear){
 					
 					animacion.SetBool("cubrir",true);
 					cubrir = true;
@@ -428,7 +427,7 @@ public class controlador72 : MonoBehaviour {
 					
 				}
 				
-				if(estatapandopuño && !animacaido){
+				if(esbotonpuño && !animacaido){
 					
 					if(!golpe){
 						animacion.SetBool("puño",true);
@@ -440,7 +439,7 @@ public class controlador72 : MonoBehaviour {
 					
 				}
 				
-				if(estatapandoataquee && !animacaido && !golpe && !vaespecial){
+				if(esbotonataquee && !animacaido && !golpe && !vaespecial){
 					
 					animacion.SetBool("especial",true);
 					
@@ -453,7 +452,7 @@ public class controlador72 : MonoBehaviour {
 				
 				// Spends one charge and 50 of the energy bar; it is blocked while the power shot
 				// from the last second is still in effect.
-				if(estatapandopoder && !animacaido && poderes>0 && !kameja1){
+				if(esbotonpoder && !animacaido && poderes>0 && !kameja1){
 					
 					animacion.SetBool("kameja",true);
 					kameja1=true;

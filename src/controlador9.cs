@@ -103,22 +103,21 @@ public class controlador9 : MonoBehaviour {
 		}
 		if(contadortouch>0 | Input.GetMouseButtonDown(0))
 		{
-				Vector3 hit = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-				Vector2 touchpos = new Vector2(hit.x,hit.y);
-				bool presi2=presionosaltar.OverlapPoint(touchpos);
-				bool presi5=presionobloquear.OverlapPoint(touchpos);
-				bool presi8=presionopoder.OverlapPoint(touchpos);
-				if(presi2)
+				Vector2 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+				bool esbotonsaltar=presionosaltar.OverlapPoint(touchPosition);
+				bool esbotonbloquear=presionobloquear.OverlapPoint(touchPosition);
+				bool esbotonpoder=presionopoder.OverlapPoint(touchPosition);
+				if(esbotonsaltar)
 				{
 					animacion.SetBool("brinca",true);
 					salto=true;
 				}
-				if(presi5)
+				if(esbotonbloquear)
 				{
 					animacion.SetBool("cubrir",true);
 					cubrio=true;
 				}
-				if(presi8)
+				if(esbotonpoder)
 				{
 					if(kameja1==false)
 					{

@@ -216,19 +216,18 @@ public class controles : MonoBehaviour {
 		if(contadortouch>0 | Input.GetMouseButtonDown(0))
 		{
 
-				Vector3 hit = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-				Vector2 touchpos = new Vector2(hit.x,hit.y);
+				Vector2 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 				
-				bool presi=presionocubrir.OverlapPoint(touchpos);
-				bool presi1=presionocaminar.OverlapPoint(touchpos);
-				bool presi2=presionosaltar.OverlapPoint(touchpos);
-				bool presi3=presionoatras.OverlapPoint(touchpos);
-				bool presi4=presionopatadabajo.OverlapPoint(touchpos);
-				bool presi5=presionobloquear.OverlapPoint(touchpos);
-				bool presi6=presionopuño.OverlapPoint(touchpos);
-				bool presi7=presionoataquee.OverlapPoint(touchpos);
-				bool presi8=presionopoder.OverlapPoint(touchpos);
-				if(presi)
+				bool esbotoncubrir=presionocubrir.OverlapPoint(touchPosition);
+				bool esbotoncaminar=presionocaminar.OverlapPoint(touchPosition);
+				bool esbotonsaltar=presionosaltar.OverlapPoint(touchPosition);
+				bool esbotonatras=presionoatras.OverlapPoint(touchPosition);
+				bool esbotonpatadabajo=presionopatadabajo.OverlapPoint(touchPosition);
+				bool esbotonbloquear=presionobloquear.OverlapPoint(touchPosition);
+				bool esbotonpuño=presionopuño.OverlapPoint(touchPosition);
+				bool esbotonataquee=presionoataquee.OverlapPoint(touchPosition);
+				bool esbotonpoder=presionopoder.OverlapPoint(touchPosition);
+				if(esbotoncubrir)
 				{
 						if(golpe==false)
 						{
@@ -236,16 +235,16 @@ public class controles : MonoBehaviour {
 					golpe=true;
 						}
 				}
-				if(presi1)
+				if(esbotoncaminar)
 				{
 					animacion.SetBool("camina",true);
 				}
-				if(presi2)
+				if(esbotonsaltar)
 				{	
 						animacion.SetBool("brinca",true);
 					salto=true;
 				}	
-				if(presi3)
+				if(esbotonatras)
 				{		
 					animacion.SetBool("atras",true);
 					if(x<-6)
@@ -253,7 +252,7 @@ public class controles : MonoBehaviour {
 						transform.position = new Vector3(-6, transform.position.y,0);
 					}
 				}
-				if(presi4)
+				if(esbotonpatadabajo)
 				{
 					if(patadaabajo==false)
 					{
@@ -261,13 +260,13 @@ public class controles : MonoBehaviour {
 					patadaabajo=true;
 					}
 				}
-				if(presi5)
+				if(esbotonbloquear)
 				{
 					animacion.SetBool("cubrir",true);
 					cubrir=true;
 					cubrio=true;
 				}
-				if(presi6)
+				if(esbotonpuño)
 				{
 					if(golpe==false)
 					{
@@ -275,7 +274,7 @@ public class controles : MonoBehaviour {
 					patadaabajo=true;
 					}
 				}
-				if(presi7)
+				if(esbotonataquee)
 				{
 					if(golpe==false)
 					{
@@ -285,7 +284,7 @@ public class controles : MonoBehaviour {
 					}
 				}
 
-                if (presi8)
+                if (esbotonpoder)
                 {
                     if (kameja1 == false)
                     {
