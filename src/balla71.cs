@@ -61,7 +61,7 @@ public class balla71 : MonoBehaviour
             if (explosiondestruida)
             {
                 // A zone at (4, 0) spawns the effect at (3, 1, 0).
-                explota = (GameObject)Instantiate(explotar, new Vector3(transform.position.x - 1.0f, transform.position.y + 1.0f, 0.0f), explotarbase.transform.rotation);
+                explota = Instantiate(explotar, new Vector3(transform.position.x - 1.0f, transform.position.y + 1.0f, 0.0f), explotarbase.transform.rotation);
                 explosiondestruida = false;
             }
         }

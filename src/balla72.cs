@@ -62,7 +62,7 @@ public class balla72 : MonoBehaviour
             if (explosiondestruida)
             {
                 // A zone at (4, 0) spawns the effect at (3, 2, -3).
-                explota = (GameObject)Instantiate(explotar, new Vector3(transform.position.x - 1.0f, transform.position.y + 2.0f, -3.0f), explotarbase.transform.rotation);
+                explota = Instantiate(explotar, new Vector3(transform.position.x - 1.0f, transform.position.y + 2.0f, -3.0f), explotarbase.transform.rotation);
                 explosiondestruida = false;
             }
         }

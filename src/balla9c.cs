@@ -58,7 +58,7 @@ public class balla9c : MonoBehaviour
             }
             if (explosiondestruida)
             {
-                explota = (GameObject)Instantiate(explotar, new Vector3(transform.position.x, transform.position.y, 0.0f), explotarbase.transform.rotation);
+                explota = Instantiate(explotar, new Vector3(transform.position.x, transform.position.y, 0.0f), explotarbase.transform.rotation);
                 explosiondestruida = false;
             }
         }

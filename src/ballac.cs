@@ -65,7 +65,7 @@ public class ballac : MonoBehaviour
             }
             if (explosiondestruida)
             {
-                explota = (GameObject)Instantiate(explotar, new Vector3(transform.position.x, transform.position.y, -3.0f), explotarbase.transform.rotation);
+                explota = Instantiate(explotar, new Vector3(transform.position.x, transform.position.y, -3.0f), explotarbase.transform.rotation);
                 explosiondestruida = false;
             }
         }

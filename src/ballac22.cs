@@ -66,7 +66,7 @@ public class ballac22 : MonoBehaviour
             if (explosiondestruida)
             {
                 // A zone at (4, 3) spawns the effect at (4, 5, -3).
-                explota = (GameObject)Instantiate(explotar, new Vector3(transform.position.x, transform.position.y + 2.0f, -3.0f), explotarbase.transform.rotation);
+                explota = Instantiate(explotar, new Vector3(transform.position.x, transform.position.y + 2.0f, -3.0f), explotarbase.transform.rotation);
                 explosiondestruida = false;
             }
         }

@@ -193,7 +193,7 @@ public class controlador1 : MonoBehaviour {
 				caido=false;
 				if(golpeefecto==false)
 				{
-				egolpe=(GameObject)Instantiate(egolper,new Vector3(transform.position.x+0.5f,transform.position.y+2,-6),egolperbase.transform.rotation);
+				egolpe=Instantiate(egolper,new Vector3(transform.position.x+0.5f,transform.position.y+2,-6),egolperbase.transform.rotation);
 				golpeefecto=true;
 				golpedestruido=false;
 				}
@@ -207,7 +207,7 @@ public class controlador1 : MonoBehaviour {
 				golpesimple=false;
 					if(golpeefecto==false)
 					{
-						egolpe=(GameObject)Instantiate(egolper,new Vector3(transform.position.x+0.5f,transform.position.y+2,-6),egolperbase.transform.rotation);
+						egolpe=Instantiate(egolper,new Vector3(transform.position.x+0.5f,transform.position.y+2,-6),egolperbase.transform.rotation);
 						golpeefecto=true;
 						golpedestruido=false;
 					}
@@ -366,7 +366,7 @@ public class controlador1 : MonoBehaviour {
 						{
 					animacion.SetBool("especial",true);
 					// The special effect appears at the enemy's x, not at the fighter.
-					especialki=(GameObject)Instantiate(especiales,new Vector3(xg,transform.position.y,0),poderbase.transform.rotation);
+					especialki=Instantiate(especiales,new Vector3(xg,transform.position.y,0),poderbase.transform.rotation);
 					vaespecial=true;
 						}
 				}
@@ -381,8 +381,8 @@ public class controlador1 : MonoBehaviour {
 						animacion.SetBool("kameja",true);
 						kameja1=true;
 						kameja=true;
-						kamejaki=(GameObject)Instantiate(kamejaes,new Vector3(transform.position.x,transform.position.y,0),poderbase.transform.rotation);
-						poder1=(GameObject)Instantiate(poderk,new Vector3(transform.position.x+2,transform.position.y+3,0),poderbase.transform.rotation);
+						kamejaki=Instantiate(kamejaes,new Vector3(transform.position.x,transform.position.y,0),poderbase.transform.rotation);
+						poder1=Instantiate(poderk,new Vector3(transform.position.x+2,transform.position.y+3,0),poderbase.transform.rotation);
 						poder1.rigidbody2D.AddForce(new Vector2 (500,0));
 						poderes--;
 						barravidac.vida3=barravidac.vida3-50;

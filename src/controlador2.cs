@@ -260,7 +260,7 @@ public class controlador2 : MonoBehaviour {
 					// Only one hit effect exists at a time; golpedestruido lets the 0.2 s tick
 					// destroy it once.
 					if (!golpeefecto) {
-						this.egolpe = Instantiate (egolper, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6f), egolperbase.transform.rotation) as GameObject;
+						this.egolpe = Instantiate (egolper, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6f), egolperbase.transform.rotation);
 						this.golpeefecto = true;
 						this.golpedestruido = false;
 
@@ -277,7 +277,7 @@ public class controlador2 : MonoBehaviour {
 					golpesimple = false;
 
 					if (!golpeefecto) {						
-						this.egolpe = Instantiate (egolper, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6f), egolperbase.transform.rotation) as GameObject;
+						this.egolpe = Instantiate (egolper, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6f), egolperbase.transform.rotation);
 						this.golpeefecto = true;
 						this.golpedestruido = false;
 					}
@@ -390,7 +390,7 @@ public class controlador2 : MonoBehaviour {
 					}
 					// The sword effect is spawned at most once while espadaefecto is set.
 					if (!espadaefecto) {
-						psespada = Instantiate (sespada, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6f), egolperbase.transform.rotation) as GameObject;
+						psespada = Instantiate (sespada, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6f), egolperbase.transform.rotation);
 						espadaefecto = true;
 
 					}
@@ -418,7 +418,7 @@ public class controlador2 : MonoBehaviour {
 
 
 					if (!espadaefecto) {
-						psespada = Instantiate (sespada, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6f), egolperbase.transform.rotation) as GameObject;
+						psespada = Instantiate (sespada, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6f), egolperbase.transform.rotation);
 						espadaefecto = true;
 					
 					}
@@ -437,7 +437,7 @@ public class controlador2 : MonoBehaviour {
 					}
 
 					if (!espadaefecto) {
-						psespada = Instantiate (sespada, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6f), egolperbase.transform.rotation) as GameObject;
+						psespada = Instantiate (sespada, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6f), egolperbase.transform.rotation);
 						espadaefecto = true;
 
 					}
@@ -448,7 +448,7 @@ public class controlador2 : MonoBehaviour {
 				if (esbotonataquee && !animacaido && !golpe && !vaespecial)
 				{
 					animacion.SetBool ("especial", true);
-					especialki = Instantiate (especiales, new Vector3 (this.xg , this.transform.position.y + 5f , 0) , poderbase.transform.rotation) as GameObject;
+					especialki = Instantiate (especiales, new Vector3 (this.xg , this.transform.position.y + 5f , 0) , poderbase.transform.rotation);
 					this.vaespecial = true;
 				}
 				// Needs at least one charge; each blast costs one charge and 50 of the power bar,
@@ -458,8 +458,8 @@ public class controlador2 : MonoBehaviour {
 					animacion.SetBool ("kameja", true);
 					kameja1 = true;
 					kameja = true;
-					kamejaki = Instantiate (kamejaes, new Vector3 (transform.position.x, transform.position.y, 0), poderbase.transform.rotation) as GameObject;
-					poder1 = Instantiate (poderk, new Vector3 (transform.position.x + 2, transform.position.y + 2, 0), poderbase.transform.rotation) as GameObject;
+					kamejaki = Instantiate (kamejaes, new Vector3 (transform.position.x, transform.position.y, 0), poderbase.transform.rotation);
+					poder1 = Instantiate (poderk, new Vector3 (transform.position.x + 2, transform.position.y + 2, 0), poderbase.transform.rotation);
 					poder1.rigidbody2D.AddForce (new Vector2 (500, 0));
 					poderes--;
 					barravidac.vida3 -= 50;

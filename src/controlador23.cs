@@ -239,7 +239,7 @@ public class controlador23 : MonoBehaviour {
 					caido = false;
 
 					if (!golpeefecto) {
-						this.egolpe = Instantiate (egolper, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6f), egolperbase.transform.rotation) as GameObject;
+						this.egolpe = Instantiate (egolper, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6f), egolperbase.transform.rotation);
 						this.golpeefecto = true;
 						this.golpedestruido = false;
 
@@ -254,7 +254,7 @@ public class controlador23 : MonoBehaviour {
 					golpesimple = false;
 
 					if (!golpeefecto) {						
-						this.egolpe = Instantiate (egolper, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6f), egolperbase.transform.rotation) as GameObject;
+						this.egolpe = Instantiate (egolper, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6f), egolperbase.transform.rotation);
 						this.golpeefecto = true;
 						this.golpedestruido = false;
 					}
@@ -359,7 +359,7 @@ public class controlador23 : MonoBehaviour {
 						controlador23.golpe = true;
 					}
 					if (!espadaefecto) {
-						psespada = Instantiate (sespada, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6f), egolperbase.transform.rotation) as GameObject;
+						psespada = Instantiate (sespada, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6f), egolperbase.transform.rotation);
 						espadaefecto = true;
 
 					}
@@ -387,7 +387,7 @@ public class controlador23 : MonoBehaviour {
 
 
 					if (!espadaefecto) {
-						psespada = Instantiate (sespada, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6f), egolperbase.transform.rotation) as GameObject;
+						psespada = Instantiate (sespada, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6f), egolperbase.transform.rotation);
 						espadaefecto = true;
 					
 					}
@@ -406,7 +406,7 @@ public class controlador23 : MonoBehaviour {
 					}
 
 					if (!espadaefecto) {
-						psespada = Instantiate (sespada, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6f), egolperbase.transform.rotation) as GameObject;
+						psespada = Instantiate (sespada, new Vector3 (transform.position.x + 0.5f, transform.position.y + 2, -6f), egolperbase.transform.rotation);
 						espadaefecto = true;
 
 					}
@@ -417,7 +417,7 @@ public class controlador23 : MonoBehaviour {
 				if (esbotonataquee && !animacaido && !golpe && !vaespecial)
 				{
 					animacion.SetBool ("especial", true);
-					especialki = Instantiate (especiales, new Vector3 (this.xg , this.transform.position.y + 5f , 0) , poderbase.transform.rotation) as GameObject;
+					especialki = Instantiate (especiales, new Vector3 (this.xg , this.transform.position.y + 5f , 0) , poderbase.transform.rotation);
 					this.vaespecial = true;
 				}
 				// Like the charge regen cap, this check requires poderes above 0, so the count and
@@ -427,8 +427,8 @@ public class controlador23 : MonoBehaviour {
 					animacion.SetBool ("kameja", true);
 					kameja1 = true;
 					kameja = true;
-					kamejaki = Instantiate (kamejaes, new Vector3 (transform.position.x, transform.position.y, 0), poderbase.transform.rotation) as GameObject;
-					poder1 = Instantiate (poderk, new Vector3 (transform.position.x + 2, transform.position.y + 2, 0), poderbase.transform.rotation) as GameObject;
+					kamejaki = Instantiate (kamejaes, new Vector3 (transform.position.x, transform.position.y, 0), poderbase.transform.rotation);
+					poder1 = Instantiate (poderk, new Vector3 (transform.position.x + 2, transform.position.y + 2, 0), poderbase.transform.rotation);
 					poder1.rigidbody2D.AddForce (new Vector2 (500, 0));
 					poderes--;
 					barravidac.vida3 -= 50;

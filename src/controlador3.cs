@@ -222,7 +222,7 @@ public class controlador3 : MonoBehaviour {
 				if(!golpeefecto){
 					// One hit effect at a time; it is destroyed on the next 0.2 s tick, and hits
 					// during that gap add no new effect.
-					egolpe=((Instantiate(egolper,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation)) as GameObject);
+					egolpe=Instantiate(egolper,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation);
 					golpeefecto=true;
 					golpedestruido=false;
 				}
@@ -236,7 +236,7 @@ public class controlador3 : MonoBehaviour {
 				caido=false;
 				golpesimple=false;
 				if(!golpeefecto){
-					egolpe=((Instantiate(egolper,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation)) as GameObject);
+					egolpe=Instantiate(egolper,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation);
 					golpeefecto=true;
 					golpedestruido=false;
 				}
@@ -340,7 +340,7 @@ Application.LoadLevel(2);
 		}
 		// Attack effect is spawned once and destroyed on the next 0.2 s tick, or sooner by a punch.
 		if(!espadaefecto){
-			psespada=((Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation)) as GameObject);
+			psespada=Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation);
 			espadaefecto=true;
 		}
 	}
@@ -357,7 +357,7 @@ Application.LoadLevel(2);
    animacion.SetBool("patadaabajo", true);
 		patadaabajo=true;
 		if(!espadaefecto){
-			psespada=((Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation)) as GameObject);
+			psespada=Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation);
 			espadaefecto=true;
 		}
 	}
@@ -373,14 +373,14 @@ Application.LoadLevel(2);
 		animapatada=true;
 	}
 		if(!espadaefecto){
-			psespada=((Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation)) as GameObject);
+			psespada=Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation);
 			espadaefecto=true;
 		}
 	}
 	if(esbotonataquee && !animacaido && !golpe && !vaespecial){
 		animacion.SetBool("especial",true);		
            // Spawned at the enemy's x so the special appears on the opponent.
-           especialki= ((Instantiate(especiales, new Vector3(xg,transform.position.y,0), poderbase.transform.rotation)) as GameObject);
+           especialki= Instantiate(especiales, new Vector3(xg,transform.position.y,0), poderbase.transform.rotation);
 
 				vaespecial=true;
 	}
@@ -390,8 +390,8 @@ Application.LoadLevel(2);
 			animacion.SetBool("kameja",true);
 			kameja1=true;
 			kameja=true;
-			kamejaki= ((Instantiate(kamejaes, new Vector3(transform.position.x,transform.position.y,0), poderbase.transform.rotation)) as GameObject);
-				poder1=((Instantiate(poderk, new Vector3(transform.position.x+2,transform.position.y+2,0), poderbase.transform.rotation)) as GameObject);
+			kamejaki= Instantiate(kamejaes, new Vector3(transform.position.x,transform.position.y,0), poderbase.transform.rotation);
+				poder1=Instantiate(poderk, new Vector3(transform.position.x+2,transform.position.y+2,0), poderbase.transform.rotation);
 			// Pushes the blast rightward with a single impulse, toward the enemy kept to the
 			// right.
 			poder1.rigidbody2D.AddForce(new Vector2(500,0));

@@ -196,7 +196,7 @@ public class controlador31 : MonoBehaviour {
 				barravidac.vida-=7;
 				caido=false;
 				if(!golpeefecto){
-					egolpe=((Instantiate(egolper,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation)) as GameObject);
+					egolpe=Instantiate(egolper,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation);
 					golpeefecto=true;
 					golpedestruido=false;
 				}
@@ -210,7 +210,7 @@ public class controlador31 : MonoBehaviour {
 				caido=false;
 				golpesimple=false;
 				if(!golpeefecto){
-					egolpe=((Instantiate(egolper,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation)) as GameObject);
+					egolpe=Instantiate(egolper,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation);
 					golpeefecto=true;
 					golpedestruido=false;
 				}
@@ -338,7 +338,7 @@ Application.LoadLevel(2);
 	if(esbotonataquee && !animacaido && !golpe && !vaespecial){
 		animacion.SetBool("especial",true);		
            // Special appears 5 units above the enemy's x.
-           especialki= ((Instantiate(especiales, new Vector3(xg,transform.position.y+5,0), poderbase.transform.rotation)) as GameObject);
+           especialki= Instantiate(especiales, new Vector3(xg,transform.position.y+5,0), poderbase.transform.rotation);
 				vaespecial=true;
 	}
 	// Needs a charge and is limited to once per 1-second window.
@@ -346,8 +346,8 @@ Application.LoadLevel(2);
 			animacion.SetBool("kameja",true);
 			kameja1=true;
 			kameja=true;
-			kamejaki= ((Instantiate(kamejaes, new Vector3(transform.position.x,transform.position.y,0), poderbase.transform.rotation)) as GameObject);
-				poder1=((Instantiate(poderk, new Vector3(transform.position.x+2,transform.position.y+3,0), poderbase.transform.rotation)) as GameObject);
+			kamejaki= Instantiate(kamejaes, new Vector3(transform.position.x,transform.position.y,0), poderbase.transform.rotation);
+				poder1=Instantiate(poderk, new Vector3(transform.position.x+2,transform.position.y+3,0), poderbase.transform.rotation);
 			poder1.rigidbody2D.AddForce(new Vector2(500,0));
 			poderes--;
 			barravidac.vida3-=50;

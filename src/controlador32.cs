@@ -260,7 +260,7 @@ public class controlador32 : MonoBehaviour {
 				barravidac.vida=barravidac.vida-9;
 				caido=false; 
 					if (!golpeefecto){
-						egolpe = Instantiate(egolper,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation) as GameObject;
+						egolpe = Instantiate(egolper,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation);
 						golpeefecto=true;
 						golpedestruido=false;
 					}
@@ -274,7 +274,7 @@ public class controlador32 : MonoBehaviour {
 				caido=false;
 				golpesimple=false;
 					if (!golpeefecto){
-						egolpe = Instantiate(egolper,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation) as GameObject;
+						egolpe = Instantiate(egolper,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation);
 						golpeefecto=true;
 						golpedestruido=false;
 					}
@@ -389,7 +389,7 @@ public class controlador32 : MonoBehaviour {
 						golpe=true;
 					}
 					if (!espadaefecto){
-						psespada = Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation) as GameObject;
+						psespada = Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation);
 						espadaefecto=true;
 						}
 				
@@ -414,7 +414,7 @@ public class controlador32 : MonoBehaviour {
 					animacion.SetBool("patadaabajo",true);
 					patadaabajo=true;
 					if (!espadaefecto){
-						psespada = Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation) as GameObject;
+						psespada = Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation);
 						espadaefecto=true;
 						}
 				
@@ -429,7 +429,7 @@ public class controlador32 : MonoBehaviour {
 						animacion.SetBool("puño",true);
 						animapatada=true;}
 						if (!espadaefecto){
-						psespada = Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation) as GameObject;
+						psespada = Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation);
 						espadaefecto=true;
 						}
 				
@@ -440,7 +440,7 @@ public class controlador32 : MonoBehaviour {
 					animacion.SetBool("especial",true);
 					// Stars are spawned 5 units above the enemy's x, so they fall onto it wherever
 					// it stands.
-					especialki = Instantiate(especiales,new Vector3(xg,transform.position.y+5,0),poderbase.transform.rotation) as GameObject;
+					especialki = Instantiate(especiales,new Vector3(xg,transform.position.y+5,0),poderbase.transform.rotation);
 					//las estrellas caen
 					vaespecial=true;
 					
@@ -454,8 +454,8 @@ public class controlador32 : MonoBehaviour {
 					animacion.SetBool("kameja",true);
 					kameja1=true;
 					kameja=true;
-					kamejaki = Instantiate(kamejaes,new Vector3(transform.position.x,transform.position.y,0),poderbase.transform.rotation) as GameObject;
-					poder1 = Instantiate(poderk,new Vector3(transform.position.x+2,transform.position.y+2,0),poderbase.transform.rotation) as GameObject;
+					kamejaki = Instantiate(kamejaes,new Vector3(transform.position.x,transform.position.y,0),poderbase.transform.rotation);
+					poder1 = Instantiate(poderk,new Vector3(transform.position.x+2,transform.position.y+2,0),poderbase.transform.rotation);
 					// The fixed sideways push of 500 sends the blast to the right, toward the
 					// enemy.
 					poder1.rigidbody2D.AddForce(new Vector2(500,0));

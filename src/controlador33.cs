@@ -252,7 +252,7 @@ public class controlador33 : MonoBehaviour {
 				barravidac.vida=barravidac.vida-10;
 				caido=false; 
 					if (!golpeefecto){
-						egolpe = Instantiate(egolper,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation) as GameObject;
+						egolpe = Instantiate(egolper,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation);
 						golpeefecto=true;
 						golpedestruido=false;
 					}
@@ -266,7 +266,7 @@ public class controlador33 : MonoBehaviour {
 				caido=false;
 				golpesimple=false;
 					if (!golpeefecto){
-						egolpe = Instantiate(egolper,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation) as GameObject;
+						egolpe = Instantiate(egolper,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation);
 						golpeefecto=true;
 						golpedestruido=false;
 					}
@@ -374,7 +374,7 @@ public class controlador33 : MonoBehaviour {
 						golpe=true;
 					}
 					if (!espadaefecto){
-						psespada = Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation) as GameObject;
+						psespada = Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation);
 						espadaefecto=true;
 						}
 				
@@ -399,7 +399,7 @@ public class controlador33 : MonoBehaviour {
 					animacion.SetBool("patadaabajo",true);
 					patadaabajo=true;
 					if (!espadaefecto){
-						psespada = Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation) as GameObject;
+						psespada = Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation);
 						espadaefecto=true;
 						}
 				
@@ -414,7 +414,7 @@ public class controlador33 : MonoBehaviour {
 						animacion.SetBool("puño",true);
 						animapatada=true;}
 						if (!espadaefecto){
-						psespada = Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation) as GameObject;
+						psespada = Instantiate(sespada,new Vector3(transform.position.x+.5f,transform.position.y+2,-6),egolperbase.transform.rotation);
 						espadaefecto=true;
 						}
 				
@@ -424,7 +424,7 @@ public class controlador33 : MonoBehaviour {
 				 
 					animacion.SetBool("especial",true);
 					// Stars are placed 5 units above the enemy's current x so they land on it.
-					especialki = Instantiate(especiales,new Vector3(xg,transform.position.y+5,0),poderbase.transform.rotation) as GameObject;
+					especialki = Instantiate(especiales,new Vector3(xg,transform.position.y+5,0),poderbase.transform.rotation);
 					//las estrellas caen
 					vaespecial=true;
 					
@@ -437,8 +437,8 @@ public class controlador33 : MonoBehaviour {
 					animacion.SetBool("kameja",true);
 					kameja1=true;
 					kameja=true;
-					kamejaki = Instantiate(kamejaes,new Vector3(transform.position.x,transform.position.y,0),poderbase.transform.rotation) as GameObject;
-					poder1 = Instantiate(poderk,new Vector3(transform.position.x+2,transform.position.y+2,0),poderbase.transform.rotation) as GameObject;
+					kamejaki = Instantiate(kamejaes,new Vector3(transform.position.x,transform.position.y,0),poderbase.transform.rotation);
+					poder1 = Instantiate(poderk,new Vector3(transform.position.x+2,transform.position.y+2,0),poderbase.transform.rotation);
 					poder1.rigidbody2D.AddForce(new Vector2(500,0));
 					poderes-=1;
 					barravidac.vida3=barravidac.vida3-50;

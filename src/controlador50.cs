@@ -222,7 +222,7 @@ public class controlador50 : MonoBehaviour {
 				barravidac.vida = barravidac.vida - 10;
 				caido = false;
 					if(!golpeefecto){
-						egolpe = (GameObject)Instantiate(egolper, new Vector3(transform.position.x+0.5f,transform.position.y+2f,-6), egolperbase.transform.rotation);
+						egolpe = Instantiate(egolper, new Vector3(transform.position.x+0.5f,transform.position.y+2f,-6), egolperbase.transform.rotation);
 						golpeefecto=true;
 						golpedestruido=false;
 					}
@@ -237,7 +237,7 @@ public class controlador50 : MonoBehaviour {
 				caido = false;
 					golpesimple=false;
 					if(!golpeefecto){
-						egolpe = (GameObject)Instantiate(egolper, new Vector3(transform.position.x+0.5f,transform.position.y+2f,-6), egolperbase.transform.rotation);
+						egolpe = Instantiate(egolper, new Vector3(transform.position.x+0.5f,transform.position.y+2f,-6), egolperbase.transform.rotation);
 						golpeefecto=true;
 						golpedestruido=false;
 					}
@@ -360,7 +360,7 @@ public class controlador50 : MonoBehaviour {
 				}
 				if (esbotonataquee && !animacaido && !golpe && !vaespecial) {
 					animacion.SetBool ("especial", true);
-					especialki = (GameObject)Instantiate(especiales, new Vector3(xg,transform.position.y,0), poderbase.transform.rotation);
+					especialki = Instantiate(especiales, new Vector3(xg,transform.position.y,0), poderbase.transform.rotation);
 					vaespecial=true;
 				}
 				// The power shot needs a charge and no shot in the last cleanup window. It spends
@@ -370,8 +370,8 @@ public class controlador50 : MonoBehaviour {
 					animacion.SetBool ("kameja", true);
 					kameja1=true;
 					kameja=true;
-					kamejaki = (GameObject)Instantiate(kamejaes, new Vector3(transform.position.x,transform.position.y,0), poderbase.transform.rotation);
-					poder1 = (GameObject)Instantiate(poderk, new Vector3(transform.position.x-2f,transform.position.y+2f,0), poderbase.transform.rotation);
+					kamejaki = Instantiate(kamejaes, new Vector3(transform.position.x,transform.position.y,0), poderbase.transform.rotation);
+					poder1 = Instantiate(poderk, new Vector3(transform.position.x-2f,transform.position.y+2f,0), poderbase.transform.rotation);
 					poder1.GetComponent<Rigidbody2D>().AddForce(new Vector2(200f,0f));
 					poderes--;
 					barravidac.vida3 = barravidac.vida3-50;

@@ -211,7 +211,7 @@ public class controlador51 : MonoBehaviour {
 					barravidac.vida = barravidac.vida - 7;
 					caido = false;
 					if(!golpeefecto){
-						egolpe = (GameObject)Instantiate(egolper, new Vector3(transform.position.x+0.5f,transform.position.y+2f,-6), egolperbase.transform.rotation);
+						egolpe = Instantiate(egolper, new Vector3(transform.position.x+0.5f,transform.position.y+2f,-6), egolperbase.transform.rotation);
 						golpeefecto=true;
 						golpedestruido=false;
 					}
@@ -225,7 +225,7 @@ public class controlador51 : MonoBehaviour {
 					caido = false;
 					golpesimple=false;
 					if(!golpeefecto){
-						egolpe = (GameObject)Instantiate(egolper, new Vector3(transform.position.x+0.5f,transform.position.y+2f,-6), egolperbase.transform.rotation);
+						egolpe = Instantiate(egolper, new Vector3(transform.position.x+0.5f,transform.position.y+2f,-6), egolperbase.transform.rotation);
 						golpeefecto=true;
 						golpedestruido=false;
 					}
@@ -344,7 +344,7 @@ public class controlador51 : MonoBehaviour {
 				if (esbotonataquee && !animacaido && !golpe && !vaespecial) {
 					animacion.SetBool ("especial", true);
 					// Spawns the special effect at the enemy's x, 5 units above the fighter.
-					especialki = (GameObject)Instantiate(especiales, new Vector3(xg,transform.position.y+5f,0), poderbase.transform.rotation);
+					especialki = Instantiate(especiales, new Vector3(xg,transform.position.y+5f,0), poderbase.transform.rotation);
 					vaespecial=true;
 				}
 				// The power shot spends one charge and 50 bar units, and the projectile is pushed
@@ -353,8 +353,8 @@ public class controlador51 : MonoBehaviour {
 					animacion.SetBool ("kameja", true);
 					kameja1=true;
 					kameja=true;
-					kamejaki = (GameObject)Instantiate(kamejaes, new Vector3(transform.position.x,transform.position.y,0), poderbase.transform.rotation);
-					poder1 = (GameObject)Instantiate(poderk, new Vector3(transform.position.x-2f,transform.position.y+2f,0), poderbase.transform.rotation);
+					kamejaki = Instantiate(kamejaes, new Vector3(transform.position.x,transform.position.y,0), poderbase.transform.rotation);
+					poder1 = Instantiate(poderk, new Vector3(transform.position.x-2f,transform.position.y+2f,0), poderbase.transform.rotation);
 					poder1.GetComponent<Rigidbody2D>().AddForce(new Vector2(500f,0f));
 					poderes--;
 					barravidac.vida3 = barravidac.vida3-50;

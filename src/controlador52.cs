@@ -215,7 +215,7 @@ private float tiempoespe;
                     // cleanup reuse it.
                     if (golpeefecto == false)
                     {
-                        egolpe = Instantiate(egolper, new Vector3(transform.position.x + 0.5f, transform.position.y + 2, -6), egolperbase.transform.rotation) as GameObject;
+                        egolpe = Instantiate(egolper, new Vector3(transform.position.x + 0.5f, transform.position.y + 2, -6), egolperbase.transform.rotation);
                         golpeefecto = true;
                         golpedestruido = false;
                     }
@@ -226,7 +226,7 @@ private float tiempoespe;
                     golpesimple = false;
                     if (golpeefecto == false)
                     {
-                        egolpe = Instantiate(egolper, new Vector3(transform.position.x + 0.5f, transform.position.y + 2, -6), egolperbase.transform.rotation) as GameObject;
+                        egolpe = Instantiate(egolper, new Vector3(transform.position.x + 0.5f, transform.position.y + 2, -6), egolperbase.transform.rotation);
                         golpeefecto = true;
                         golpedestruido = false;
                     }
@@ -370,7 +370,7 @@ private float tiempoespe;
                 {
 
                     animacion.SetBool("especial", true);
-                    especialki = Instantiate(especiales, new Vector3(xg, transform.position.y + 5, 0), poderbase.transform.rotation) as GameObject;
+                    especialki = Instantiate(especiales, new Vector3(xg, transform.position.y + 5, 0), poderbase.transform.rotation);
                     vaespecial = true;
 
                 }
@@ -382,8 +382,8 @@ private float tiempoespe;
                     animacion.SetBool("kameja", true);
                     kameja1 = true;
                     kameja = true;
-                       kamejaki = Instantiate(kamejaes, new Vector3(transform.position.x, transform.position.y, 0), poderbase.transform.rotation) as GameObject;
-                    poder1 = Instantiate(poderk, new Vector3(transform.position.x - 2f , transform.position.y + 2, 0), poderbase.transform.rotation) as GameObject;
+                       kamejaki = Instantiate(kamejaes, new Vector3(transform.position.x, transform.position.y, 0), poderbase.transform.rotation);
+                    poder1 = Instantiate(poderk, new Vector3(transform.position.x - 2f , transform.position.y + 2, 0), poderbase.transform.rotation);
                          // The projectile needs a Rigidbody2D; force 200 pushes it right from 2
                          // units left of the fighter.
                          poder1.GetComponent<Rigidbody2D>().AddForce(new Vector2(200, 0));

@@ -204,7 +204,7 @@ private float tiempoespe;
                     // Only one hit effect is alive until the 0.2-second cleanup destroys it.
                     if (golpeefecto == false)
                     {
-                        egolpe = Instantiate(egolper, new Vector3(transform.position.x + 0.5f, transform.position.y + 2, -6), egolperbase.transform.rotation) as GameObject;
+                        egolpe = Instantiate(egolper, new Vector3(transform.position.x + 0.5f, transform.position.y + 2, -6), egolperbase.transform.rotation);
                         golpeefecto = true;
                         golpedestruido = false;
                     }
@@ -215,7 +215,7 @@ private float tiempoespe;
                     golpesimple = false;
                     if (golpeefecto == false)
                     {
-                        egolpe = Instantiate(egolper, new Vector3(transform.position.x + 0.5f, transform.position.y + 2, -6), egolperbase.transform.rotation) as GameObject;
+                        egolpe = Instantiate(egolper, new Vector3(transform.position.x + 0.5f, transform.position.y + 2, -6), egolperbase.transform.rotation);
                         golpeefecto = true;
                         golpedestruido = false;
                     }
@@ -356,7 +356,7 @@ private float tiempoespe;
                 {
 
                     animacion.SetBool("especial", true);
-                    especialki = Instantiate(especiales, new Vector3(xg, transform.position.y + 5, 0), poderbase.transform.rotation) as GameObject;
+                    especialki = Instantiate(especiales, new Vector3(xg, transform.position.y + 5, 0), poderbase.transform.rotation);
                     vaespecial = true;
 
                 }
@@ -368,8 +368,8 @@ private float tiempoespe;
                     animacion.SetBool("kameja", true);
                     kameja1 = true;
                     kameja = true;
-                    kamejaki = Instantiate(kamejaes, new Vector3(transform.position.x, transform.position.y, 0), poderbase.transform.rotation) as GameObject;
-                    poder1 = Instantiate(poderk, new Vector3(transform.position.x + 2, transform.position.y + 3, 0), poderbase.transform.rotation) as GameObject;
+                    kamejaki = Instantiate(kamejaes, new Vector3(transform.position.x, transform.position.y, 0), poderbase.transform.rotation);
+                    poder1 = Instantiate(poderk, new Vector3(transform.position.x + 2, transform.position.y + 3, 0), poderbase.transform.rotation);
                     // Launched 2 right and 3 up from the fighter with force 500, stronger than in
                     // the other level; prefab needs a Rigidbody2D.
                     poder1.GetComponent<Rigidbody2D>().AddForce(new Vector2(500, 0));

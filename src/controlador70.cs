@@ -181,10 +181,10 @@ public class controlador70 : MonoBehaviour {
 					animacion.SetBool("kameja",true);
 					kameja1=true;
 					kameja=true;
-					kamejaki = (GameObject) Instantiate (kamejaes,new Vector3(this.transform.position.x,this.transform.position.y,
+					kamejaki = Instantiate (kamejaes,new Vector3(this.transform.position.x,this.transform.position.y,
 					                                                          0),poderbase.transform.rotation);
 
-					poder1 = (GameObject) Instantiate (poderk,new Vector3(this.transform.position.x-4,this.transform.position.y+2,
+					poder1 = Instantiate (poderk,new Vector3(this.transform.position.x-4,this.transform.position.y+2,
 					                                                      0),poderbase.transform.rotation);
 
 					poder1.rigidbody2D.AddForce (new Vector2(200,0));

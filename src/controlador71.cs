@@ -245,7 +245,7 @@ public class controlador71 : MonoBehaviour {
 						if(!golpeefecto){
 							// Only one hit effect exists at a time; golpedestruido lets the 0.2
 							// second timer destroy it.
-							egolpe = (GameObject) Instantiate (egolper,new Vector3(this.transform.position.x+0.5f,this.transform.position.y+2,-6),egolperbase.transform.rotation);
+							egolpe = Instantiate (egolper,new Vector3(this.transform.position.x+0.5f,this.transform.position.y+2,-6),egolperbase.transform.rotation);
 							golpeefecto=true;
 							golpedestruido=false;}
 					}
@@ -257,7 +257,7 @@ public class controlador71 : MonoBehaviour {
 						caido=false;
 						golpesimple = false;
 						if(!golpeefecto){
-							egolpe = (GameObject) Instantiate (egolper,new Vector3(this.transform.position.x+0.5f,this.transform.position.y+2,-6),egolperbase.transform.rotation);
+							egolpe = Instantiate (egolper,new Vector3(this.transform.position.x+0.5f,this.transform.position.y+2,-6),egolperbase.transform.rotation);
 							golpeefecto=true;
 							golpedestruido=false;
 						}
@@ -399,7 +399,7 @@ public class controlador71 : MonoBehaviour {
 					animacion.SetBool("patada",true);
 						golpe=true;}
 					if(!espadaefecto){
-						psespada = (GameObject) Instantiate (sespada,new Vector3(this.transform.position.x+0.5f,this.transform.position.y+2,-6),egolperbase.transform.rotation);
+						psespada = Instantiate (sespada,new Vector3(this.transform.position.x+0.5f,this.transform.position.y+2,-6),egolperbase.transform.rotation);
 						espadaefecto=true;}
 				}
 				
@@ -424,7 +424,7 @@ public class controlador71 : MonoBehaviour {
 					animacion.SetBool("patadaabajo",true);
 					patadaabajo=true;
 					if(!espadaefecto){
-						psespada = (GameObject) Instantiate (sespada,new Vector3(this.transform.position.x+0.5f,this.transform.position.y+2,-6),egolperbase.transform.rotation);
+						psespada = Instantiate (sespada,new Vector3(this.transform.position.x+0.5f,this.transform.position.y+2,-6),egolperbase.transform.rotation);
 						espadaefecto=true;}
 				}
 				
@@ -443,7 +443,7 @@ public class controlador71 : MonoBehaviour {
 						animapatada = true;}
 
 					if(!espadaefecto){
-						psespada = (GameObject) Instantiate (sespada,new Vector3(this.transform.position.x+0.5f,this.transform.position.y+2,-6),egolperbase.transform.rotation);
+						psespada = Instantiate (sespada,new Vector3(this.transform.position.x+0.5f,this.transform.position.y+2,-6),egolperbase.transform.rotation);
 						espadaefecto=true;}
 
 				}
@@ -452,7 +452,7 @@ public class controlador71 : MonoBehaviour {
 					
 					animacion.SetBool("especial",true);
 
-					especialki = (GameObject) Instantiate (especiales,new Vector3(xg,this.transform.position.y,
+					especialki = Instantiate (especiales,new Vector3(xg,this.transform.position.y,
 					                                                              0),poderbase.transform.rotation);
 					vaespecial = true;
 				}
@@ -464,10 +464,10 @@ public class controlador71 : MonoBehaviour {
 					animacion.SetBool("kameja",true);
 					kameja1=true;
 					kameja=true;
-					kamejaki = (GameObject) Instantiate (kamejaes,new Vector3(this.transform.position.x,this.transform.position.y,
+					kamejaki = Instantiate (kamejaes,new Vector3(this.transform.position.x,this.transform.position.y,
 					                                                          0),poderbase.transform.rotation);
 
-					poder1 = (GameObject) Instantiate (poderk,new Vector3(this.transform.position.x-4,this.transform.position.y+2,
+					poder1 = Instantiate (poderk,new Vector3(this.transform.position.x-4,this.transform.position.y+2,
 					                                                      0),poderbase.transform.rotation);
 
 					// The projectile is pushed to the right with a fixed force of 200.

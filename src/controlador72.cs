@@ -239,7 +239,7 @@ public class controlador72 : MonoBehaviour {
 				barravidac.vida-=12;
 				caido=false;
 				if(!golpeefecto){
-					egolpe = (GameObject) Instantiate (egolper,new Vector3(this.transform.position.x+0.5f,this.transform.position.y+2,-6),egolperbase.transform.rotation);
+					egolpe = Instantiate (egolper,new Vector3(this.transform.position.x+0.5f,this.transform.position.y+2,-6),egolperbase.transform.rotation);
 					golpeefecto=true;
 					golpedestruido=false;}
 			}
@@ -252,7 +252,7 @@ public class controlador72 : MonoBehaviour {
 				caido=false;
 				golpesimple = false;
 				if(!golpeefecto){
-					egolpe = (GameObject) Instantiate (egolper,new Vector3(this.transform.position.x+0.5f,this.transform.position.y+2,-6),egolperbase.transform.rotation);
+					egolpe = Instantiate (egolper,new Vector3(this.transform.position.x+0.5f,this.transform.position.y+2,-6),egolperbase.transform.rotation);
 					golpeefecto=true;
 					golpedestruido=false;
 				}
@@ -391,7 +391,7 @@ public class controlador72 : MonoBehaviour {
 						animacion.SetBool("patada",true);
 						golpe=true;}
 					if(!espadaefecto){
-						psespada = (GameObject) Instantiate (sespada,new Vector3(this.transform.position.x+0.5f,this.transform.position.y+2,-6),egolperbase.transform.rotation);
+						psespada = Instantiate (sespada,new Vector3(this.transform.position.x+0.5f,this.transform.position.y+2,-6),egolperbase.transform.rotation);
 						espadaefecto=true;}
 				}
 				
@@ -415,7 +415,7 @@ public class controlador72 : MonoBehaviour {
 					animacion.SetBool("patadaabajo",true);
 					patadaabajo=true;
 					if(!espadaefecto){
-						psespada = (GameObject) Instantiate (sespada,new Vector3(this.transform.position.x+0.5f,this.transform.position.y+2,-6),egolperbase.transform.rotation);
+						psespada = Instantiate (sespada,new Vector3(this.transform.position.x+0.5f,this.transform.position.y+2,-6),egolperbase.transform.rotation);
 						espadaefecto=true;}
 				}
 				
@@ -434,7 +434,7 @@ public class controlador72 : MonoBehaviour {
 						animapatada = true;}
 					
 					if(!espadaefecto){
-						psespada = (GameObject) Instantiate (sespada,new Vector3(this.transform.position.x+0.5f,this.transform.position.y+2,-6),egolperbase.transform.rotation);
+						psespada = Instantiate (sespada,new Vector3(this.transform.position.x+0.5f,this.transform.position.y+2,-6),egolperbase.transform.rotation);
 						espadaefecto=true;}
 					
 				}
@@ -445,7 +445,7 @@ public class controlador72 : MonoBehaviour {
 					
 					// On this stage the special effect appears at the enemy's x, 2 units above the
 					// fighter.
-					especialki = (GameObject) Instantiate (especiales,new Vector3(xg,this.transform.position.y+2,
+					especialki = Instantiate (especiales,new Vector3(xg,this.transform.position.y+2,
 					                                                              0),poderbase.transform.rotation);
 					vaespecial = true;
 				}
@@ -457,12 +457,12 @@ public class controlador72 : MonoBehaviour {
 					animacion.SetBool("kameja",true);
 					kameja1=true;
 					kameja=true;
-					kamejaki = (GameObject) Instantiate (kamejaes,new Vector3(this.transform.position.x,this.transform.position.y,
+					kamejaki = Instantiate (kamejaes,new Vector3(this.transform.position.x,this.transform.position.y,
 					                                                          0),poderbase.transform.rotation);
 					
 					// On this stage the projectile starts at the fighter's own x rather than 4
 					// units behind it.
-					poder1 = (GameObject) Instantiate (poderk,new Vector3(this.transform.position.x,this.transform.position.y+2,
+					poder1 = Instantiate (poderk,new Vector3(this.transform.position.x,this.transform.position.y+2,
 					                                                      0),poderbase.transform.rotation);
 					
 					poder1.rigidbody2D.AddForce (new Vector2(200,0));

@@ -115,7 +115,7 @@ public class controles : MonoBehaviour {
 					caido=false;
 					if(golpeefecto==false)
 					{
-					egolpe=(GameObject)Instantiate(egolper,new Vector3(transform.position.x,transform.position.y+2,-4),egolperbase.transform.rotation);
+					egolpe=Instantiate(egolper,new Vector3(transform.position.x,transform.position.y+2,-4),egolperbase.transform.rotation);
 					golpeefecto=true;
 					golpedestruido=false;
 					}
@@ -293,7 +293,7 @@ public class controles : MonoBehaviour {
                         kameja = true;
                         // The shot spawns two units ahead and up and is pushed right with a force
                         // of 500; kameja1 blocks another until a barrier or the reset clears it.
-                        poder1 = (GameObject)Instantiate(poderk, new Vector3(transform.position.x + 2, transform.position.y + 2, 0), poderbase.transform.rotation);
+                        poder1 = Instantiate(poderk, new Vector3(transform.position.x + 2, transform.position.y + 2, 0), poderbase.transform.rotation);
                         poder1.rigidbody2D.AddForce(new Vector2(500, 0));
                     }
                 }

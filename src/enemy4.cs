@@ -54,8 +54,8 @@ public class enemy4 : MonoBehaviour {
 					if(accion>=0.8&&accion<0.9f&&!kameja){
 						animacion.SetBool("kameja",true);
 						kameja=true;
-						podert1=(GameObject)Instantiate(podert, new Vector3(transform.position.x - 1f, transform.position.y+2f, 0f), podertbase.transform.rotation);
-						kamejaef=(GameObject) Instantiate(efectokameja,new Vector3(transform.position.x, transform.position.y, 0f), golpebase.transform.rotation);
+						podert1=Instantiate(podert, new Vector3(transform.position.x - 1f, transform.position.y+2f, 0f), podertbase.transform.rotation);
+						kamejaef=Instantiate(efectokameja,new Vector3(transform.position.x, transform.position.y, 0f), golpebase.transform.rotation);
 						podert1.rigidbody2D.AddForce(new Vector2(-500f,0f));
 						controlador4.kameja=false;
 					}
@@ -95,8 +95,8 @@ public class enemy4 : MonoBehaviour {
 					if(accion4>=0.7&&accion4<=0.9&&!kameja){
 						animacion.SetBool("kameja",true);
 						kameja=true;
-						kamejaef=(GameObject) Instantiate(efectokameja,new Vector3(transform.position.x, transform.position.y, 0f), golpebase.transform.rotation);
-						podert1=(GameObject)Instantiate(podert, new Vector3(transform.position.x - 1f, transform.position.y+2f, 0f), podertbase.transform.rotation);
+						kamejaef=Instantiate(efectokameja,new Vector3(transform.position.x, transform.position.y, 0f), golpebase.transform.rotation);
+						podert1=Instantiate(podert, new Vector3(transform.position.x - 1f, transform.position.y+2f, 0f), podertbase.transform.rotation);
 						podert1.rigidbody2D.AddForce(new Vector2(-500f,0f));
 					}
 				}

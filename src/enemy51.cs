@@ -93,8 +93,8 @@ public class enemy51 : MonoBehaviour {
 					if(accion>=0.8&&accion<0.9f&&!kameja){
 						animacion.SetBool("kameja",true);
 						kameja=true;
-						podert1=(GameObject)Instantiate(podert, new Vector3(transform.position.x - 1f, transform.position.y+2f, 0f), podertbase.transform.rotation);
-						kamejaef=(GameObject) Instantiate(efectokameja,new Vector3(transform.position.x, transform.position.y, 0f), golpebase.transform.rotation);
+						podert1=Instantiate(podert, new Vector3(transform.position.x - 1f, transform.position.y+2f, 0f), podertbase.transform.rotation);
+						kamejaef=Instantiate(efectokameja,new Vector3(transform.position.x, transform.position.y, 0f), golpebase.transform.rotation);
 						podert1.rigidbody2D.AddForce(new Vector2(-500f,0f));
 						controlador51.kameja=false;
 					}
@@ -175,9 +175,9 @@ public class enemy51 : MonoBehaviour {
 						if(accion3>0.2&&accion3<=0.4){
 							animacion.SetBool("especial",true);
 							concaido=true;
-							kamejaef=(GameObject) Instantiate(efectokameja,new Vector3(transform.position.x, transform.position.y, 0f), golpebase.transform.rotation);
-							especialef=(GameObject) Instantiate(efectoespecial,new Vector3(transform.position.x-2f, transform.position.y, 1f), golpebase.transform.rotation);
-							especialef2=(GameObject) Instantiate(efectoespecial2,new Vector3(transform.position.x-2f, transform.position.y, 0f), golpebase.transform.rotation);
+							kamejaef=Instantiate(efectokameja,new Vector3(transform.position.x, transform.position.y, 0f), golpebase.transform.rotation);
+							especialef=Instantiate(efectoespecial,new Vector3(transform.position.x-2f, transform.position.y, 1f), golpebase.transform.rotation);
+							especialef2=Instantiate(efectoespecial2,new Vector3(transform.position.x-2f, transform.position.y, 0f), golpebase.transform.rotation);
 						}
 						if(accion3>0.4&&accion3<=0.5){
 							animacion.SetBool("patadaabajo",true);
@@ -186,9 +186,9 @@ public class enemy51 : MonoBehaviour {
 						if(accion3>0.5&&accion3<=0.6){
 							animacion.SetBool("especial",true);
 							concaido=true;
-							kamejaef=(GameObject) Instantiate(efectokameja,new Vector3(transform.position.x, transform.position.y, 0f), golpebase.transform.rotation);
-							especialef=(GameObject) Instantiate(efectoespecial,new Vector3(transform.position.x-2f, transform.position.y, 1f), golpebase.transform.rotation);
-							especialef2=(GameObject) Instantiate(efectoespecial2,new Vector3(transform.position.x-2f, transform.position.y, 0f),golpebase.transform.rotation);
+							kamejaef=Instantiate(efectokameja,new Vector3(transform.position.x, transform.position.y, 0f), golpebase.transform.rotation);
+							especialef=Instantiate(efectoespecial,new Vector3(transform.position.x-2f, transform.position.y, 1f), golpebase.transform.rotation);
+							especialef2=Instantiate(efectoespecial2,new Vector3(transform.position.x-2f, transform.position.y, 0f),golpebase.transform.rotation);
 						}
 						if(accion3>0.6&&accion3<=0.7){
 							animacion.SetBool("puño",true);
@@ -221,8 +221,8 @@ public class enemy51 : MonoBehaviour {
 					if(accion4>=0.7&&accion4<=0.9&&!kameja&&!adelante){
 						animacion.SetBool("kameja",true);
 						kameja=true;
-						kamejaef=(GameObject) Instantiate(efectokameja,new Vector3(transform.position.x, transform.position.y, 0f), golpebase.transform.rotation);
-						podert1=(GameObject)Instantiate(podert, new Vector3(transform.position.x - 1f, transform.position.y+2f, 0f), podertbase.transform.rotation);
+						kamejaef=Instantiate(efectokameja,new Vector3(transform.position.x, transform.position.y, 0f), golpebase.transform.rotation);
+						podert1=Instantiate(podert, new Vector3(transform.position.x - 1f, transform.position.y+2f, 0f), podertbase.transform.rotation);
 						podert1.rigidbody2D.AddForce(new Vector2(-500f,0f));
 					}
 				}
@@ -235,7 +235,7 @@ public class enemy51 : MonoBehaviour {
 					vida=vida-2;
 					barravidac.vida2=barravidac.vida2+2;
 					if(!golpeefecto){
-						golper=(GameObject) Instantiate(golpe,new Vector3(transform.position.x, transform.position.y+2f, -4f), golpebase.transform.rotation);
+						golper=Instantiate(golpe,new Vector3(transform.position.x, transform.position.y+2f, -4f), golpebase.transform.rotation);
 						golpeefecto=true;
 						golpedestruido=false;
 					}
@@ -249,7 +249,7 @@ public class enemy51 : MonoBehaviour {
 							barravidac.vida2=barravidac.vida2+1;
 						}
 						if(!golpeefecto){
-							golper=(GameObject) Instantiate(golpe,new Vector3(transform.position.x, transform.position.y+2f, -4f), golpebase.transform.rotation);
+							golper=Instantiate(golpe,new Vector3(transform.position.x, transform.position.y+2f, -4f), golpebase.transform.rotation);
 							golpeefecto=true;
 							golpedestruido=false;
 						}
@@ -262,7 +262,7 @@ public class enemy51 : MonoBehaviour {
 					barravidac.vida2=barravidac.vida2+6;
 					controlador51.patadaabajo=false;
 					if(!golpeefecto){
-						golper=(GameObject) Instantiate(golpe,new Vector3(transform.position.x, transform.position.y+2f, -4f), golpebase.transform.rotation);
+						golper=Instantiate(golpe,new Vector3(transform.position.x, transform.position.y+2f, -4f), golpebase.transform.rotation);
 						golpeefecto=true;
 						golpedestruido=false;
 					}
