@@ -281,9 +281,9 @@ public class controlador1 : MonoBehaviour {
 		{
 	
 	int contadortouch = 0;
-	foreach (Touch h in Input.touches) 
+	foreach (Touch touch in Input.touches) 
 				{
-					if(h.phase != TouchPhase.Ended && h.phase != TouchPhase.Canceled)
+					if(touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
 					{
 				contadortouch++;
 					}

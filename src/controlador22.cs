@@ -350,19 +350,19 @@ public class controlador22 : MonoBehaviour {
 		// test touch count
 		if (!tocada) 
 		{
-			int tapCount = 0;
+			int contadortouch = 0;
 			foreach (Touch touch in Input.touches) 
 			{
 				if (touch.phase != TouchPhase.Canceled && touch.phase != TouchPhase.Ended)
 				{
-					tapCount++;
+					contadortouch++;
 				}
 			}
 
 
 			// The mouse position is used even for touches, since the platform mirrors the primary
 			// touch into it; the non-short-circuit | evaluates both sides.
-			if (tapCount > 0 | Input.GetMouseButtonDown (0)) 
+			if (contadortouch > 0 | Input.GetMouseButtonDown (0)) 
 			{
 				Vector2 touchPosition = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 

@@ -323,17 +323,17 @@ public class controlador23 : MonoBehaviour {
 		// test touch count
 		if (!tocada) 
 		{
-			int tapCount = 0;
+			int contadortouch = 0;
 			foreach (Touch touch in Input.touches) 
 			{
 				if (touch.phase != TouchPhase.Canceled && touch.phase != TouchPhase.Ended)
 				{
-					tapCount++;
+					contadortouch++;
 				}
 			}
 
 
-			if (tapCount > 0 | Input.GetMouseButtonDown (0)) 
+			if (contadortouch > 0 | Input.GetMouseButtonDown (0)) 
 			{
 				Vector2 touchPosition = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 

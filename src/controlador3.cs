@@ -307,16 +307,16 @@ Application.LoadLevel(2);
 	/// </summary>
 	public void tocandopantalla(){
 		if(!tocada){
-		int presionar=0;
+		int contadortouch=0;
 		
 			foreach (Touch touch in Input.touches) {           
 				if(touch.phase!=TouchPhase.Ended && touch.phase!=TouchPhase.Canceled){
-					presionar+=1; 
+					contadortouch+=1; 
 				}
 		}
 	// Position comes from the mouse even for touches, so with several fingers only that single
 	// point is tested.
-	if(presionar>0 || Input.GetMouseButtonDown(0)){
+	if(contadortouch>0 || Input.GetMouseButtonDown(0)){
 		  Vector2 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 	bool esbotoncubrir=presionocubrir.OverlapPoint(touchPosition);
 	bool esbotoncaminar=presionocaminar.OverlapPoint(touchPosition);

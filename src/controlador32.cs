@@ -350,18 +350,18 @@ public class controlador32 : MonoBehaviour {
 	public void tocandopantalla(){
 		// tocada lets only one read per 0.2 s window; it is cleared in Update.
 		if (!tocada){
-		int fingerscounter= 0;
+		int contadortouch= 0;
 		foreach (Touch touch in Input.touches)
 		{
   			if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
  			{
-     			fingerscounter=fingerscounter+1;
+     			contadortouch=contadortouch+1;
  			}
 		}
 		// The hit point always comes from Input.mousePosition, which on touch devices Unity maps
 		// to the first touch, so only one button is tested per read even with several fingers
 		// down.
-		if(fingerscounter>0 || Input.GetMouseButtonDown(0)){
+		if(contadortouch>0 || Input.GetMouseButtonDown(0)){
 			Vector2 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			bool esbotoncubrir=presionocubrir.OverlapPoint(touchPosition);
 			bool esbotoncaminar=presionocaminar.OverlapPoint(touchPosition);

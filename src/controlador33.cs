@@ -339,16 +339,16 @@ public class controlador33 : MonoBehaviour {
 
 	public void tocandopantalla(){
 		if (!tocada){
-		int fingerscounter= 0;
+		int contadortouch= 0;
 		foreach (Touch touch in Input.touches)
 		{
   			if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
  			{
-     			fingerscounter=fingerscounter+1;
+     			contadortouch=contadortouch+1;
  			}
 		}
 		// Only Input.mousePosition is tested, so one button per read even with several touches.
-		if(fingerscounter>0 || Input.GetMouseButtonDown(0)){
+		if(contadortouch>0 || Input.GetMouseButtonDown(0)){
 			Vector2 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			bool esbotoncubrir=presionocubrir.OverlapPoint(touchPosition);
 			bool esbotoncaminar=presionocaminar.OverlapPoint(touchPosition);

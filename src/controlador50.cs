@@ -306,13 +306,13 @@ public class controlador50 : MonoBehaviour {
 	/// </summary>
 	public void tocandopantalla(){
 		if (!tocada) {
-			var clics=0;
-			foreach(Touch t in Input.touches){
-				if(t.phase!=TouchPhase.Ended && t.phase!=TouchPhase.Canceled){
-					clics++;
+			var contadortouch=0;
+			foreach(Touch touch in Input.touches){
+				if(touch.phase!=TouchPhase.Ended && touch.phase!=TouchPhase.Canceled){
+					contadortouch++;
 				}
 			}
-			if(clics>0 || Input.GetMouseButtonDown(0)){
+			if(contadortouch>0 || Input.GetMouseButtonDown(0)){
 				
 				// Uses Input.mousePosition even for touches. On mobile that follows the primary
 				// touch, so only one button can be hit per read.

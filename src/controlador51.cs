@@ -291,13 +291,13 @@ public class controlador51 : MonoBehaviour {
 	/// </summary>
 	public void tocandopantalla(){
 		if (!tocada) {
-			var clics=0;
-			foreach(Touch t in Input.touches){
-				if(t.phase!=TouchPhase.Ended && t.phase!=TouchPhase.Canceled){
-					clics++;
+			var contadortouch=0;
+			foreach(Touch touch in Input.touches){
+				if(touch.phase!=TouchPhase.Ended && touch.phase!=TouchPhase.Canceled){
+					contadortouch++;
 				}
 			}
-			if(clics>0 || Input.GetMouseButtonDown(0)){
+			if(contadortouch>0 || Input.GetMouseButtonDown(0)){
 				
 				Vector2 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 				bool esbotoncubrir = presionocubrir.OverlapPoint(touchPosition);

@@ -294,19 +294,19 @@ private float tiempoespe;
         // tocada limits input to one read per 0.2-second window.
         if (!tocada)
         {
-            int cont = 0;
-            foreach (Touch t in Input.touches)
+            int contadortouch = 0;
+            foreach (Touch touch in Input.touches)
             {
                 // Cuenta los dedos sobre la pantalla que no han terminado ni se han cancelado
-                if (t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled)
+                if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
                 {
-                    cont++;
+                    contadortouch++;
                 }
             }
             // Touches still in progress or a fresh mouse press trigger a read, but the position
             // always comes from Input.mousePosition, which on touch devices follows the primary
             // touch.
-            if (cont > 0 | (Input.GetMouseButtonDown(0)))
+            if (contadortouch > 0 | (Input.GetMouseButtonDown(0)))
             {
 
                 // Coge el primer pulse

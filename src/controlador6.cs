@@ -282,18 +282,18 @@ private float tiempoespe;
         public void tocandopantalla(){
         if (!tocada)
         {
-            int cont = 0;
-            foreach (Touch t in Input.touches)
+            int contadortouch = 0;
+            foreach (Touch touch in Input.touches)
             {
                 // Cuenta los dedos sobre la pantalla que no han terminado ni se han cancelado
-                if (t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled)
+                if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
                 {
-                    cont++;
+                    contadortouch++;
                 }
             }
             // Position is read from Input.mousePosition, which on touch devices follows the
             // primary touch.
-            if (cont > 0 | (Input.GetMouseButtonDown(0)))
+            if (contadortouch > 0 | (Input.GetMouseButtonDown(0)))
             {
 
                 // Coge el primer pulse

@@ -352,18 +352,18 @@ public class controlador72 : MonoBehaviour {
 	public void tocandopantalla(){
 		
 		if(!tocada){
-			int touchCount = 0;
-			foreach (Touch t in Input.touches)
+			int contadortouch = 0;
+			foreach (Touch touch in Input.touches)
 			{
-				if (t.phase != TouchPhase.Canceled && t.phase != TouchPhase.Ended)
+				if (touch.phase != TouchPhase.Canceled && touch.phase != TouchPhase.Ended)
 				{
-					touchCount ++;
+					contadortouch ++;
 				}
 			}
 			
-			// going forward, you should use touchCount instead of Input.touchCount
+			// going forward, you should use contadortouch instead of Input.touchCount
 			
-			if (touchCount > 0 || Input.GetMouseButtonDown(0)){
+			if (contadortouch > 0 || Input.GetMouseButtonDown(0)){
 				
 				Vector2 touchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 				

@@ -94,9 +94,9 @@ public class controlador9 : MonoBehaviour {
 		public void tocandopantalla()
 		{
 		int contadortouch = 0;
-		foreach (Touch l in Input.touches) 
+		foreach (Touch touch in Input.touches) 
 		{
-				if(l.phase != TouchPhase.Ended && l.phase != TouchPhase.Canceled)
+				if(touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
 				{
 					contadortouch++;
 				}
